@@ -653,4 +653,48 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 	}
 
 	#endregion
+
+	#region 主界面与子窗口
+	public GameChatBoxMini GameChatBoxMini;
+	public SpriteSL GameHintQueueIcon;
+	protected GChildWindow mZhanMengLianSaiGuanZhanWindow;
+	protected ZhanMengLianSaiGuanZhan mZhanMengLianSaiGuanZhanPart;
+	protected GChildWindow ShenShiPartWindow;
+	protected ShenShiPart shenshiPart;
+	protected GChildWindow ShenShiPartGetShenShiWindow;
+	protected ShenShiPartGetShenShi shenshiPartGetShenShi;
+	protected GChildWindow JueXingPartWindow;
+	protected JueXingPart juexingPart;
+	protected GChildWindow ShenHunWindow;
+	protected ShenHunPartMain shenHunPart;
+	protected GChildWindow mZhanMengLianSaiGloryhallPartWind;
+	protected ZhanMengLianSaiGloryhallPart mZhanMengLianSaiGloryhallPart;
+	protected GChildWindow mKuaFuPlunderPartWind;
+	protected KuaFuPlunderPart mKuaFuPlunderPart;
+	protected GChildWindow mKuaFuPlunderSeverListPartWind;
+	protected KuaFuPlunderSeverListPart mKuaFuPlunderSeverListPart;
+	protected GChildWindow mKuaFuPlunderBiddingPartWind;
+	protected KuaFuPlunderBiddingPart mKuaFuPlunderBiddingPart;
+	protected GChildWindow mKuaFuPlunderServerInFPartWind;
+	protected KuaFuPlunderServerInFPart mKuaFuPlunderServerInFPart;
+	protected GChildWindow mActivityCommonSaiShipPinPartWind;
+	protected ActivityCommonSaiShipPinPart mActivityCommonSaiShipPinPart;
+	protected GChildWindow mKuaFuPlunderAwardPartWind;
+	protected KuaFuPlunderAwardPart mKuaFuPlunderAwardPart;
+
+	/// <summary>
+	/// Builds the main screen's chat box, task box and hint-queue icon (hidden until a hint is queued).
+	/// </summary>
+	protected override void Awake()
+	{
+		base.Awake();
+		GameChatBoxMini = U3DUtils.NEW<GameChatBoxMini>();
+		Root.Children.Add(GameChatBoxMini);
+		GameTaskBoxMini = U3DUtils.NEW<GameTaskBoxMini>();
+		Root.Children.Add(GameTaskBoxMini);
+		GameHintQueueIcon = U3DUtils.NEW<SpriteSL>("GameHintQueueIcon");
+		GameHintQueueIcon.Visibility = false;
+		Root.Children.Add(GameHintQueueIcon);
+	}
+	#endregion
 }

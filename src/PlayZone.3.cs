@@ -1727,4 +1727,92 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         }
         return FriendlyMonsterID;
    }
+
+    public static List<int[]> loadLoot;
+
+    private bool isShowF1Btn;
+
+    private bool isForceReconnect;
+
+    private int menuSegmentCount;
+
+    private string mMapDataPath = UnityEngine.Application.dataPath + "/GameRes/Map/";
+
+    // 最近一次攻击结果(伤害数字用)
+    private SpriteAttackResultData result = new SpriteAttackResultData();
+
+    // 主角的场景对象
+    private GameSceneObject sprite
+    {
+        get { return Global.GetMainPlayer(); }
+    }
+
+    private string GetFormatRoleName(RoleData roleData)
+    {
+        return roleData.RoleName;
+    }
+
+    /// <summary>
+    /// 把配置 xml 解出到可写目录(persistentDataPath/GameRes/Config)
+    /// </summary>
+    private void GetUnzipXMLFiles()
+    {
+        string from = UnityEngine.Application.dataPath + "/GameRes/Config";
+        string to = UnityEngine.Application.persistentDataPath + "/GameRes/Config";
+        Directory.CreateDirectory(to);
+        foreach (string file in Directory.GetFiles(from, "*.xml"))
+        {
+            File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
+        }
+    }
+
+    private bool IsCanOpenCategoryByMainTaskID(int categoriy)
+    {
+        throw new NotImplementedException();
+    }
+
+    private void AddFx(string fxID)
+    {
+        throw new NotImplementedException();
+    }
+
+    private void AddUIFx(string fxID)
+    {
+        throw new NotImplementedException();
+    }
+
+    public static void CreateUIModel()
+    {
+        throw new NotImplementedException();
+    }
+
+    public static void AddResByGoodsData(GoodsData goodsData)
+    {
+        throw new NotImplementedException();
+    }
+
+    public static void OnGetFuBenRewardsFromServer(int fuBenID, List<List<GoodsData>> goodsList, int exp)
+    {
+        throw new NotImplementedException();
+    }
+
+    public static void AddAllSuitItemsInPack()
+    {
+        throw new NotImplementedException();
+    }
+
+    public static void AutoRecolectGoodsPackGoods()
+    {
+        throw new NotImplementedException();
+    }
+
+    public static void SendAllSkillToServer()
+    {
+        throw new NotImplementedException();
+    }
+
+    public static void Send10ASecondSkillBy10Seconds()
+    {
+        throw new NotImplementedException();
+    }
 }

@@ -712,4 +712,62 @@ public partial class PlayZone : BasePlayZone
         }
     }
     #endregion
+
+    #region 子窗口
+    public static PlayZone GlobalPlayZone
+    {
+        get { return GData.GlobalPlayZone; }
+    }
+
+    public GameTaskBoxMini GameTaskBoxMini;
+    protected GChildWindow kuafuMapWindow;
+    protected KuafuzhuxianMap kuafuzhuxianMap;
+    protected GChildWindow FightOverResultWindow;
+    protected FightOverResult fightOverResult;
+    protected GChildWindow m_ShiPinPartWindow;
+    protected ShiPinPart m_ShiPinPart;
+    protected GChildWindow AoYunDaTiWindow;
+    protected AoYunDaTiPart aoYunDaTiPart;
+    protected GChildWindow BuyWindow;
+    protected AoYunDaTiPart_Buy BuyPart;
+    protected GChildWindow shenQiSystemWindow;
+    protected ShenQiSystemPart shenQiSystemPart;
+    protected GChildWindow shenQiPropertyWindow;
+    protected ShenQiProperty shenQiPropertyPart;
+    protected GChildWindow armyCaiJiActivityWindow;
+    protected ArmyCaiJiPart armyCaiJiPart;
+    protected GChildWindow mZhanMengHongBaoWindow;
+    protected ZhanMengHongBaoPart mZhanMengHongBaoPart;
+    protected GChildWindow mChaiHongBaoPartWindow;
+    protected ChaiHongBaoPart mChaiHongBaoPart;
+    protected GChildWindow mHongBaoDetailsPartWindow;
+    protected HongBaoDetailsPart mHongBaoDetailsPart;
+
+    public void CloseBuyWindow()
+    {
+        if (null != BuyPart)
+        {
+            BuyPart.transform.parent = null;
+            UnityEngine.Object.Destroy(BuyPart.gameObject);
+            BuyPart = null;
+        }
+
+        if (null != BuyWindow)
+        {
+            CloseChildWindow(Children, BuyWindow);
+            GData.GlobalPlayZone.Children.Remove(BuyWindow, true);
+            BuyWindow = null;
+        }
+    }
+
+    public void ToShowUI(int dbID)
+    {
+        throw new NotImplementedException();
+    }
+
+    public void ToShowUI(int uiID, int goodsID)
+    {
+        throw new NotImplementedException();
+    }
+    #endregion
 }

@@ -778,4 +778,31 @@ public partial class PlayZone : BasePlayZone,ISystemHelpPart
 
 
 
+    #region 兑换界面
+    protected GChildWindow MuDuiHuanWindow;
+    protected UILabel MuDuiHuanLabel;
+
+    protected AldaRix.GameEngine.Scene.GScene scene
+    {
+        get { return Global.Data.GameScene; }
+    }
+
+    /// <summary>
+    /// Opens the exchange window on the given type and page; the window's own close removes it.
+    /// </summary>
+    public void ShowMuDuiHuanWindow(int type, int page)
+    {
+        if (null == MuDuiHuanWindow)
+        {
+            MuDuiHuanWindow = U3DUtils.NEW<GChildWindow>();
+            MuDuiHuanWindow.IsShowModal = true;
+            MuDuiHuanWindow.ModalType = ChildWindowModalType.BlackBak;
+            InitChildWindow(MuDuiHuanWindow, Global.GetLang("兑换"));
+            Root.Children.Add(MuDuiHuanWindow);
+            MuDuiHuanLabel = GGameInfocs.NewLabel("Label", "");
+            MuDuiHuanWindow.Body.Add(MuDuiHuanLabel);
+        }
+        MuDuiHuanLabel.text = "Type " + type + " Page " + page;
+    }
+    #endregion
 }

@@ -1136,5 +1136,260 @@ namespace AldaRix.GameEngine.Logic {
 
             return null;
         }
+
+        #region 物品、背包与Buffer (D2)
+        /// <summary>人物装备的类别上限: 0..29 为人物装备, 30..39 为重生装备, 40..45 为坐骑装备</summary>
+        public const int RoleEquipMaxValue = 30;
+
+        public static int currentMJSType = 0;
+        public static Dictionary<int, int> CanUseGoodsByTaskDict = null;
+        public static Dictionary<int, int[]> GoodsShaderIDsCachingDict = new Dictionary<int, int[]>();
+        public static Dictionary<int, Dictionary<int, XElement>> WingDict = new Dictionary<int, Dictionary<int, XElement>>();
+        public static Dictionary<int, long> GoodsUsedTicksDict = new Dictionary<int, long>();
+        public static Dictionary<int, int> m_DicActiveStar = new Dictionary<int, int>();
+        public static List<int> BianQiangStandardList = new List<int>();
+        public static List<object> listData = new List<object>();
+        public static bool m_HaveYanHuiKaiQi = false;
+        public static bool m_MenuIconBoxYinCan = false;
+        public static bool m_MenuIconBoxFlag = true;
+        public static int zuoQiLevelByBianQiang = 0;
+        public static int _zuoQiLevelByBianQiang = 0;
+        public static int JieriXML_Version = 0;
+        public static int ZhuanxiangXML_Version = -1;
+        public static int ZhuTiFuXML_Version = -1;
+        public static int everyDayXML_Version = -1;
+        public static long hongBaoPaiHang_Version = -1L;
+        public static int requstRetainCount = 0;
+        public static int lingyuTotalLevel = 0;
+        public static object guardStatue = null;
+        public static object CurrentData = null;
+        public static object shenQiData = null;
+
+        public static int CalcOriginalOccupationID(int occupation) {
+            return occupation % 10;
+        }
+
+        public static bool IsRebornEquip(int categoriy) {
+            return categoriy >= 30 && categoriy < 40;
+        }
+
+        public static int GetCategoriyByGoodsID(int goodsID) {
+            GoodVO goodVO = ConfigGoods.GetGoodsXmlNodeByID(goodsID);
+            return null == goodVO ? -1 : goodVO.Categoriy;
+        }
+
+        public static string GetGoodsNameByID(int goodsID) {
+            GoodVO goodVO = ConfigGoods.GetGoodsXmlNodeByID(goodsID);
+            return null == goodVO ? string.Empty : goodVO.Title;
+        }
+
+        public static int GetGoodsUsingModeByGoodsID(int goodsID) {
+            GoodVO goodVO = ConfigGoods.GetGoodsXmlNodeByID(goodsID);
+            return null == goodVO ? 0 : goodVO.UsingMode;
+        }
+
+        public static int GetGoodsBufferID(int goodsID) {
+            GoodVO goodVO = ConfigGoods.GetGoodsXmlNodeByID(goodsID);
+            return null == goodVO ? -1 : goodVO.BufferID;
+        }
+
+        public static int[] String2IntArray(string str, char separator) {
+            if (string.IsNullOrEmpty(str)) {
+                return null;
+            }
+            string[] fields = str.Split(separator);
+            int[] result = new int[fields.Length];
+            for (int i = 0; i < fields.Length; i++) {
+                if (!int.TryParse(fields[i].Trim(), out result[i])) {
+                    return null;
+                }
+            }
+            return result;
+        }
+
+        public static GoodsData GetGoodsDataByDbID(int id) {
+            if (null == Data.roleData.GoodsDataList) {
+                return null;
+            }
+            return Data.roleData.GoodsDataList.Find(gd => gd.Id == id);
+        }
+
+        /// <summary>职业(位掩码)、转生与等级限制</summary>
+        public static bool CanUseGoods(int goodsID, bool hint, bool checkOccupation) {
+            GoodVO goodVO = ConfigGoods.GetGoodsXmlNodeByID(goodsID);
+            if (null == goodVO) {
+                return false;
+            }
+            string error = null;
+            if (checkOccupation && 0 == (1 << CalcOriginalOccupationID(Data.roleData.Occupation) & goodVO.ToOccupation)) {
+                error = "职业不符, 无法使用该物品";
+            } else if (Data.roleData.ChangeLifeCount < goodVO.ToZhuanSheng
+                || (Data.roleData.ChangeLifeCount == goodVO.ToZhuanSheng && Data.roleData.Level < goodVO.ToLevel)) {
+                error = "等级不足, 无法使用该物品";
+            }
+            if (null == error) {
+                return true;
+            }
+            if (hint) {
+                GGameInfocs.AddGameInfoMessage(GameInfoTypeIndexes.Error, ShowGameInfoTypes.ErrAndBox, GetLang(error), 0);
+            }
+            return false;
+        }
+
+        /// <summary>附加条件(BaoguoID 不为空时直接通过)和功能开放限制</summary>
+        public static bool CanDirectUseGoods(int goodsID, bool hint) {
+            GoodVO goodVO = ConfigGoods.GetGoodsXmlNodeByID(goodsID);
+            if (null == goodVO) {
+                return false;
+            }
+            if (!CanUseGoodsByExtraTypeProperty(goodVO.ToType.ToString(), goodVO.ToTypeProperty.ToString())
+                && string.IsNullOrEmpty(goodVO.BaoguoID.ToString())) {
+                if (hint) {
+                    GGameInfocs.AddGameInfoMessage(GameInfoTypeIndexes.Error, ShowGameInfoTypes.ErrAndBox, GetLang("未满足使用条件, 无法使用该物品"), 0);
+                }
+                return false;
+            }
+            return IsCanUseGoodsByGongnengID(goodsID);
+        }
+
+        /// <summary>附加类型: 1 转生次数, 2 翅膀阶数, 3 VIP等级; 其他无限制</summary>
+        public static bool CanUseGoodsByExtraTypeProperty(string extraType, string extraTypeValue) {
+            int value = LibExt.SafeToInt32(extraTypeValue);
+            switch (LibExt.SafeToInt32(extraType)) {
+                case 1:
+                    return Data.roleData.ChangeLifeCount >= value;
+                case 2:
+                    return null != Data.roleData.MyWingData && Data.roleData.MyWingData.WingID >= value;
+                case 3:
+                    return Data.roleData.VIPLevel >= value;
+                default:
+                    return true;
+            }
+        }
+
+        /// <summary>基础战力随强化每级加10%, 每级追加加10</summary>
+        public static double GetGoodsDataZhanLi(GoodsData goodsData) {
+            GoodVO goodVO = ConfigGoods.GetGoodsXmlNodeByID(goodsData.GoodsID);
+            if (null == goodVO) {
+                return 0;
+            }
+            return goodVO.ZhanLi * (1.0 + goodsData.Forge_level * 0.1) + goodsData.AppendPropLev * 10;
+        }
+
+        public static int GetBaoGuoSpaceCount() {
+            int count = 0;
+            if (null != Data.roleData.GoodsDataList) {
+                foreach (GoodsData gd in Data.roleData.GoodsDataList) {
+                    if (gd.Using <= 0 && 0 == gd.Site && !IsRebornEquip(GetCategoriyByGoodsID(gd.GoodsID))) {
+                        count++;
+                    }
+                }
+            }
+            return Math.Max(0, Data.roleData.BagNum - count);
+        }
+
+        public static int GetRebornBaoGuoSpaceCount() {
+            int count = 0;
+            if (null != Data.roleData.GoodsDataList) {
+                foreach (GoodsData gd in Data.roleData.GoodsDataList) {
+                    if (gd.Using <= 0 && 0 == gd.Site && IsRebornEquip(GetCategoriyByGoodsID(gd.GoodsID))) {
+                        count++;
+                    }
+                }
+            }
+            return Math.Max(0, Data.roleData.RebornBagNum - count);
+        }
+
+        public static BufferData GetBufferDataByID(int bufferID) {
+            if (null == Data.roleData.BufferDataList) {
+                return null;
+            }
+            return Data.roleData.BufferDataList.Find(bd => bd.BufferID == bufferID);
+        }
+
+        /// <summary>时长型Buffer在 StartTime + BufferSecs 到期; 计数型(isValueBuffer)在 BufferVal 用完时结束</summary>
+        public static bool IsBufferDataOver(BufferData bufferData, long nowTicks = 0L, bool isValueBuffer = false) {
+            if (isValueBuffer) {
+                return bufferData.BufferVal <= 0;
+            }
+            if (nowTicks <= 0) {
+                nowTicks = DateTime.Now.Ticks / 10000;
+            }
+            return bufferData.StartTime + bufferData.BufferSecs * 1000L <= nowTicks;
+        }
+
+        /// <summary>该物品自己带来的、尚未结束的Buffer(BufferVal 的高32位或低32位为物品ID)</summary>
+        public static BufferData GetBufferDataByGoodsID(int goodsID) {
+            BufferData bufferData = GetBufferDataByID(GetGoodsBufferID(goodsID));
+            if (null == bufferData || IsBufferDataOver(bufferData, 0L, false)) {
+                return null;
+            }
+            if ((bufferData.BufferVal >> 32) == goodsID || (int)bufferData.BufferVal == goodsID) {
+                return bufferData;
+            }
+            return null;
+        }
+
+        /// <summary>物品冷却: 冷却中返回true; 否则从现在开始计时</summary>
+        public static bool GoodsCoolDown(int goodsID) {
+            GoodVO goodVO = ConfigGoods.GetGoodsXmlNodeByID(goodsID);
+            if (null == goodVO || goodVO.CoolDown <= 0) {
+                return false;
+            }
+            long now = DateTime.Now.Ticks / 10000;
+            long usedTicks = 0;
+            if (GoodsUsedTicksDict.TryGetValue(goodsID, out usedTicks) && now - usedTicks < goodVO.CoolDown * 1000L) {
+                return true;
+            }
+            GoodsUsedTicksDict[goodsID] = now;
+            return false;
+        }
+
+        public static bool GetDecorationHaveActive(int goodsID) {
+            if (null == Data.DecorationList) {
+                return false;
+            }
+            return Data.DecorationList.Exists(gd => gd.GoodsID == goodsID && gd.Using > 0);
+        }
+
+        public static List<GoodsData> GetRoleDecorationList() {
+            if (null == Data.DecorationList) {
+                return new List<GoodsData>();
+            }
+            return Data.DecorationList.FindAll(gd => gd.Using > 0);
+        }
+
+        public static List<GoodsData> GetRoleHorseEquipGoodsDataList(int roleID, int usingFlag) {
+            RoleData roleData = Data.roleData;
+            if (roleID != Data.RoleID && !Data.OtherRoles.TryGetValue(roleID, out roleData)) {
+                return new List<GoodsData>();
+            }
+            List<GoodsData> list = new List<GoodsData>();
+            if (null != roleData.GoodsDataList) {
+                foreach (GoodsData gd in roleData.GoodsDataList) {
+                    int categoriy = GetCategoriyByGoodsID(gd.GoodsID);
+                    if (categoriy >= 40 && categoriy <= 45 && gd.Using == usingFlag) {
+                        list.Add(gd);
+                    }
+                }
+            }
+            return list;
+        }
+
+        /// <summary>坐骑装备栏位的开放等级, 系统参数 HorseEquipOpen = "类别,等级|..."; 未配置的栏位不限制</summary>
+        public static bool HorseEquipOpen(int goodsID) {
+            int categoriy = GetCategoriyByGoodsID(goodsID);
+            string[] pairs = ConfigSystemParam.GetSystemParamStringArrayByName("HorseEquipOpen", '|');
+            if (null != pairs) {
+                foreach (string pair in pairs) {
+                    string[] fields = pair.Split(',');
+                    if (fields.Length >= 2 && LibExt.SafeToInt32(fields[0]) == categoriy) {
+                        return Data.roleData.Level >= LibExt.SafeToInt32(fields[1]);
+                    }
+                }
+            }
+            return true;
+        }
+        #endregion
     }
 }

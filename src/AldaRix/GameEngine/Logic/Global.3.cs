@@ -15,6 +15,7 @@ using Server.Data;
 using Server.Data.BlackItems;
 using Server.Protocol;
 using Server.Tools;
+using Server.ConfigData;
 using UnityEngine;
 using AldaRix.GameEngine.Logic.UI.ZhuangBei;
 using Game.UI;
@@ -1327,6 +1328,168 @@ namespace AldaRix.GameEngine.Logic
 
             // If nothing matches, or the server data is missing, the result is null.
             return foundServerInfo;
+        }
+        #endregion
+
+        #region 配置读取与培养材料 (D2)
+        public const int MaxForgeLevel = 15;
+        public const int MaxAppendLvl = 50;
+        /// <summary>每个星座的星位数, 也是服务器下发进度的上限</summary>
+        public const int m_nMaxJieShu = 10;
+        public const int m_nMaxNode = 10;
+        public static int xingHunCount = 0;
+        public static List<XingZuo> lstXingZuo = new List<XingZuo>();
+        public static Dictionary<int, int> dicStarConstellations = new Dictionary<int, int>();
+        public static XHelper xHelper = new XHelper();
+
+        /// <summary>读取 Assets/GameRes/path, 文件不存在时返回null</summary>
+        public static XElement GetGameResXml(string path) {
+            string fullPath = System.IO.Path.Combine(Application.dataPath, "GameRes", path);
+            if (!System.IO.File.Exists(fullPath)) {
+                return null;
+            }
+            return XElement.Load(fullPath);
+        }
+
+        public static XElement GetXElement(XElement xml, string name) {
+            foreach (XElement x in xml.Descendants(name)) {
+                return x;
+            }
+            return null;
+        }
+
+        public static XElement GetXElement(XElement xml, string name, string attrName, string attrValue) {
+            foreach (XElement x in xml.Descendants(name)) {
+                if (GetXElementAttributeStr(x, attrName) == attrValue) {
+                    return x;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>"*" 取全部子节点, 否则取所有同名后代节点; xml 为null时返回空表</summary>
+        public static List<XElement> GetXElementList(XElement xml, string name) {
+            if (null == xml) {
+                return new List<XElement>();
+            }
+            return new List<XElement>("*" == name ? xml.Elements() : xml.Descendants(name));
+        }
+
+        public static string GetXElementAttributeStr(XElement xml, string attrName) {
+            XAttribute attr = null == xml ? null : xml.Attribute(attrName);
+            return null == attr ? string.Empty : attr.Value;
+        }
+
+        public static int GetXElementAttributeInt(XElement xml, string attrName) {
+            return SafeConvertToInt32(GetXElementAttributeStr(xml, attrName));
+        }
+
+        public static int SafeConvertToInt32(string str) {
+            int result;
+            return int.TryParse(str, out result) ? result : 0;
+        }
+
+        /// <summary>红点系统已开放的记录: roleData.SystemOpenValue 的第 type 位</summary>
+        public static bool IsSystemOpen(int type) {
+            return 0 != (Data.roleData.SystemOpenValue & (1 << type));
+        }
+
+        public static int GetRoleCommonUseParamsValue(int index) {
+            List<int> values = Data.roleData.RoleCommonUseIntPamams;
+            if (null == values || index < 0 || index >= values.Count) {
+                return 0;
+            }
+            return values[index];
+        }
+
+        public static SkillData GetSkillDataByID(int skillID) {
+            if (null == Data.roleData.SkillDataList) {
+                return null;
+            }
+            return Data.roleData.SkillDataList.Find(sd => sd.SkillID == skillID);
+        }
+
+        /// <summary>背包中(未穿戴)该物品的总数</summary>
+        public static int GetTotalGoodsCountByID(int goodsID) {
+            int count = 0;
+            if (null != Data.roleData.GoodsDataList) {
+                foreach (GoodsData gd in Data.roleData.GoodsDataList) {
+                    if (gd.GoodsID == goodsID && gd.Using <= 0) {
+                        count += gd.GCount;
+                    }
+                }
+            }
+            return count;
+        }
+
+        public static GoodsData GetIsBindGoodsDataByID(int goodsID, bool isBind) {
+            if (null == Data.roleData.GoodsDataList) {
+                return null;
+            }
+            return Data.roleData.GoodsDataList.Find(gd => gd.GoodsID == goodsID && gd.Using <= 0 && (gd.Binding > 0) == isBind);
+        }
+
+        public static int GetEquipGoodsSuitID(int goodsID) {
+            GoodVO goodVO = ConfigGoods.GetGoodsXmlNodeByID(goodsID);
+            return null == goodVO ? 0 : goodVO.SuitID;
+        }
+
+        public static int GetZhuoyueAttributeCount(GoodsData goodsData) {
+            int count = 0;
+            for (int bits = goodsData.ExcellenceInfo; bits != 0; bits &= bits - 1) {
+                count++;
+            }
+            return count;
+        }
+
+        public static XElement GetXilianXmlNode(string xiLianID) {
+            XElement xml = GetGameResXml("Config/XiLian.xml");
+            return null == xml ? null : GetXElement(xml, "Item", "ID", xiLianID);
+        }
+
+        /// <summary>Config/Forge.xml: 强化到 Level 级所需的材料、数量和银两</summary>
+        private static XElement GetForgeXmlNode(int forgeLevel) {
+            XElement xml = GetGameResXml("Config/Forge.xml");
+            return null == xml ? null : GetXElement(xml, "Item", "Level", forgeLevel.ToString());
+        }
+
+        public static int[] GetForgeNeedGoodsList(int forgeLevel) {
+            XElement node = GetForgeXmlNode(forgeLevel);
+            return null == node ? null : String2IntArray(GetXElementAttributeStr(node, "NeedGoods"), ',');
+        }
+
+        public static int[] GetForgeNeedGoodsNumList(int forgeLevel) {
+            XElement node = GetForgeXmlNode(forgeLevel);
+            return null == node ? null : String2IntArray(GetXElementAttributeStr(node, "NeedGoodsNum"), ',');
+        }
+
+        public static int GetForgeNextLevelYinLiang(GoodsData goodsData) {
+            return GetXElementAttributeInt(GetForgeXmlNode(goodsData.Forge_level + 1), "NeedYinLiang");
+        }
+
+        /// <summary>Config/ZhuiJia.xml: 追加到 Level 级所需的材料 "物品ID,数量" 和金币</summary>
+        private static XElement GetZhuiJiaXmlNode(GoodsData goodsData) {
+            XElement xml = GetGameResXml("Config/ZhuiJia.xml");
+            return null == xml ? null : GetXElement(xml, "Item", "Level", (goodsData.AppendPropLev + 1).ToString());
+        }
+
+        public static int GetZhuiJiaGoodsID(GoodsData goodsData) {
+            int[] needGoods = String2IntArray(GetXElementAttributeStr(GetZhuiJiaXmlNode(goodsData), "NeedGoods"), ',');
+            return null == needGoods ? 0 : needGoods[0];
+        }
+
+        public static int GetZhuiJiaGoodsIDNums(GoodsData goodsData) {
+            int[] needGoods = String2IntArray(GetXElementAttributeStr(GetZhuiJiaXmlNode(goodsData), "NeedGoods"), ',');
+            return null == needGoods || needGoods.Length < 2 ? 0 : needGoods[1];
+        }
+
+        public static int GetZhuijiaForgeLevelNeedMoney(GoodsData goodsData) {
+            return GetXElementAttributeInt(GetZhuiJiaXmlNode(goodsData), "NeedJinBi");
+        }
+
+        /// <summary>按系统参数 YinLiangRate (百分比, 缺省100) 折算所需银两</summary>
+        public static int RecalcNeedYinLiang(int needYinLiang) {
+            return (int)((long)needYinLiang * LibExt.SafeToInt32(ConfigSystemParam.GetSystemParamByName("YinLiangRate"), 100) / 100);
         }
         #endregion
     }

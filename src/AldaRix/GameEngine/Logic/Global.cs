@@ -1210,5 +1210,112 @@ namespace AldaRix.GameEngine.Logic
             }
             return false;
         }
+
+        /// <summary>
+        /// 技能信息配置
+        /// </summary>
+        public static MagicInfosConfig ConfigMagicInfos = new MagicInfosConfig();
+
+        /// <summary>
+        /// 当前地图数据
+        /// </summary>
+        public static GMapData CurrentMapData = new GMapData();
+
+        /// <summary>
+        /// 主角获得经验金币的飘字
+        /// </summary>
+        public static HUDText LeaderGainTextHeadText;
+
+        /// <summary>
+        /// 创建特效对象, tag 为特效的主人
+        /// </summary>
+        public static GDecoration GetDecoration(int decorationCode, GDecorationTypes decorationType, Point pos, bool autoRemove, object tag)
+        {
+            GDecoration dec = new GameObject("Decoration_" + decorationCode).AddComponent<GDecoration>();
+            dec.DecorationCode = decorationCode;
+            dec.DecorationType = decorationType;
+            dec.Coordinate = pos;
+            dec.Tag = tag;
+            return dec;
+        }
+
+        /// <summary>
+        /// 目标点相对当前点的方向(y向下): 0下 1左下 2左 3左上 4上 5右上 6右 7右下
+        /// </summary>
+        public static double GetDirectionByTan(double targetX, double targetY, double currentX, double currentY)
+        {
+            double angle = Math.Atan2(currentX - targetX, targetY - currentY);
+            if (angle < 0)
+                angle += 2 * Math.PI;
+            return (int)Math.Round(angle / (Math.PI / 4)) % 8;
+        }
+
+        /// <summary>
+        /// 两点间的直线距离
+        /// </summary>
+        public static double GetTwoPointDistance(Point p1, Point p2)
+        {
+            return Math.Sqrt((double)(p1.X - p2.X) * (p1.X - p2.X) + (double)(p1.Y - p2.Y) * (p1.Y - p2.Y));
+        }
+
+        /// <summary>
+        /// 多语言文字, 默认语言即原文
+        /// </summary>
+        public static string GetLang(string text)
+        {
+            return text;
+        }
+
+        /// <summary>
+        /// 魔剑士类型(0 力量型, 1 智力型)
+        /// </summary>
+        public static int GetMJSType()
+        {
+            return GetMJSType(Global.Data.roleData);
+        }
+
+        public static int GetMJSType(RoleData roleData)
+        {
+            return roleData.PropStrength > roleData.PropIntelligence ? 0 : 1;
+        }
+
+        /// <summary>
+        /// 主角身上是否有未过期的指定buffer
+        /// </summary>
+        public static bool IsBufferExist(int bufferID)
+        {
+            return IsBufferExist(bufferID, Global.Data.roleData);
+        }
+
+        public static bool IsBufferExist(int bufferID, RoleData roleData)
+        {
+            if (null == roleData.BufferDataList)
+                return false;
+
+            foreach (BufferData bufferData in roleData.BufferDataList)
+            {
+                if (bufferData.BufferID == bufferID && !Global.IsBufferDataOver(bufferData, 0L, false))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// 是否是召唤兽(有主人的怪物)
+        /// </summary>
+        public static bool IsZhaoHuanShou(int ID)
+        {
+            return Global.Data.SystemMonsters.ContainsKey(ID) && Global.Data.SystemMonsters[ID].MasterRoleID > 0;
+        }
+
+        /// <summary>
+        /// 按名称移除场景对象
+        /// </summary>
+        public static void RemoveObject(string name)
+        {
+            IObject obj = ObjectsManager.FindObject(name);
+            if (null != obj)
+                RemoveObject(obj);
+        }
     }
 }

@@ -1,0 +1,11 @@
+namespace AldaRix.GameEngine.Decoration
+{
+    /// <summary>
+    /// 特效播放方式
+    /// </summary>
+    public enum GDecorationTypes
+    {
+        Once = 0,
+        Loop,
+    }
+}

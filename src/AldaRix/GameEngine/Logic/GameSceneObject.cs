@@ -1,0 +1,45 @@
+using System;
+using UnityEngine;
+using AldaRix.GameEngine.Sprite;
+
+namespace AldaRix.GameEngine.Logic
+{
+    /// <summary>
+    /// 场景中精灵的对象(挂在精灵的 GameObject 上), 主角的钱包也记在这里
+    /// </summary>
+    public class GameSceneObject : MonoBehaviour
+    {
+        public GSprite GSprite;
+
+        public int RoleID;
+
+        public int CategoriyIndex = 1;
+
+        public int BinYinLiang;
+
+        public int TongQian;
+
+        public int BinDiamond;
+
+        public int Diamond;
+
+        public int GuildMoney;
+
+        public long BindJinBi;
+
+        public GSprite SPRITE_OBJECT
+        {
+            get { return GSprite; }
+        }
+
+        public int GetGood_Type(int gJob, int categoriy, int spriteJob)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static implicit operator GameObject(GameSceneObject obj)
+        {
+            return (object)obj == null ? null : obj.gameObject;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace AldaRix.GameEngine.Logic
+{
+    public class HongBaoDetailsPart : UIPart
+    {
+        public DPSelectedItemEventHandler CloseHandler { get { return handler; } set { handler = value; } }
+
+        public HongBaoDeatilsData Details;
+
+        public void NotifyInitDataByServerData(HongBaoDeatilsData data)
+        {
+            Details = data;
+            if (null != data)
+            {
+                Show(data.SenderName, null == data.RecvList ? "" : string.Join(",", data.RecvList));
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace AldaRix.GameEngine.Logic
+{
+    public interface ISystemHelpPart
+    {
+    }
+}

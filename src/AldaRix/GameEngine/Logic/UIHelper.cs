@@ -1,0 +1,50 @@
+using Server.Data;
+using Server.Tools;
+
+namespace AldaRix.GameEngine.Logic
+{
+    public static class UIHelper
+    {
+        /// <summary>Tells the player what a closed feature needs; with showBox it also goes to the error box.</summary>
+        public static void HintGongNengOpenCondition(GongNengIDs id, int level, int zhuanZhi, int vipLevel, bool showBox = false)
+        {
+            string text = Global.GetLang("功能未开启");
+            if (zhuanZhi > 0)
+            {
+                text += string.Format(Global.GetLang("，需要{0}转"), zhuanZhi);
+            }
+            if (level > 0)
+            {
+                text += string.Format(Global.GetLang("，需要{0}级"), level);
+            }
+            if (vipLevel > 0)
+            {
+                text += string.Format(Global.GetLang("，需要VIP{0}"), vipLevel);
+            }
+            if (showBox)
+            {
+                GGameInfocs.AddGameInfoMessage(GameInfoTypeIndexes.Error, ShowGameInfoTypes.ErrAndBox, text, 0);
+            }
+            else
+            {
+                Super.HintMainText(text, 10, 3);
+            }
+        }
+
+        public static bool IsGongNengOpenedOrHint(GongNengIDs id, bool hint)
+        {
+            int level = 0;
+            int zhuanZhi = 0;
+            int vipLevel = 0;
+            if (GongnengYugaoMgr.IsGongNengOpened(id, ref level, ref zhuanZhi, ref vipLevel))
+            {
+                return true;
+            }
+            if (hint)
+            {
+                HintGongNengOpenCondition(id, level, zhuanZhi, vipLevel);
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace AldaRix.GameEngine.Logic
+{
+    public class ZhuTiFuBOSSLingJiangPart : UIPart
+    {
+    }
+}

@@ -1,0 +1,21 @@
+namespace Server.Tools
+{
+    public static class StringUtil
+    {
+        /// <summary>
+        /// Replaces each {n} in str by the n-th argument; tokens without an argument stay as they are.
+        /// </summary>
+        public static string substitute(this string str, params object[] args)
+        {
+            if (null == str)
+            {
+                return string.Empty;
+            }
+            for (int i = 0; i < args.Length; i++)
+            {
+                str = str.Replace("{" + i + "}", null == args[i] ? string.Empty : args[i].ToString());
+            }
+            return str;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for Unity: a component that can be enabled or disabled.
+namespace UnityEngine
+{
+    public class Behaviour : Component
+    {
+        public bool enabled = true;
+
+        public bool isActiveAndEnabled
+        {
+            get { return enabled && gameObject.activeInHierarchy; }
+        }
+    }
+}
