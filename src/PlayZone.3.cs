@@ -1728,6 +1728,60 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         return FriendlyMonsterID;
    }
 
+    public PlayZone()
+    {
+        ActionDict = new Dictionary<string, Action<string[]>>();
+        PanelItemlist = new List<List<string[]>>();
+        PanelPosionList = new List<Vector2>();
+        // 上次翻页时间从 -1 秒开始, 开场的第一次 F1 不被 0.2 秒的间隔挡住
+        lastF12Time = new float[] { -1f };
+    }
+
+    /// <summary>
+    /// F1 翻页; 翻过最后一页回到第 0 页, 关闭面板
+    /// </summary>
+    private void Update()
+    {
+        if (UnityEngine.Input.GetKeyDown(KeyCode.F1))
+        {
+            OnF1();
+            if (PanelIndex > PanelItemlist.Count)
+            {
+                PanelIndex = 0;
+                off();
+            }
+        }
+    }
+
+    /// <summary>
+    /// 画当前页: 每行调用 ActionDict[命令名](这一行的各字段)
+    /// </summary>
+    private void OnGUI()
+    {
+        if (!showMenu)
+        {
+            return;
+        }
+        GUILayout.BeginArea(new Rect(Screen.width / 50, Screen.height / 20, Screen.width * 32 / 100, Screen.height * 7 / 8));
+        PanelPosionList[PanelIndex - 1] = GUILayout.BeginScrollView(PanelPosionList[PanelIndex - 1], new GUILayoutOption[0]);
+        GUILayout.Label("GM " + PanelIndex + "/" + PanelItemlist.Count, new GUILayoutOption[0]);
+        foreach (string[] item in PanelItemlist[PanelIndex - 1])
+        {
+            Action<string[]> action;
+            if (ActionDict.TryGetValue(item[0], out action))
+            {
+                action(item);
+            }
+            else
+            {
+                GUILayout.Label(item[0], new GUILayoutOption[0]);
+            }
+            spacing(2);
+        }
+        GUILayout.EndScrollView();
+        GUILayout.EndArea();
+    }
+
     public static List<int[]> loadLoot;
 
     private bool isShowF1Btn;
@@ -1766,53 +1820,135 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         }
     }
 
+    /// <summary>
+    /// 日常活跃分类是否已随主线开放: 配置的 TaskID 不大于已完成的主线任务
+    /// </summary>
     private bool IsCanOpenCategoryByMainTaskID(int categoriy)
     {
-        throw new NotImplementedException();
+        XElement item = MainStateUI.GetDailyActiveItem(categoriy);
+        return null != item && Global.Data.roleData.CompletedMainTaskID >= Global.GetXElementAttributeInt(item, "TaskID");
     }
 
+    /// <summary>
+    /// 主角位置的场景特效 Fx_ID(Prefabs/Effect/ID, 缺美术资源时是空白占位)
+    /// </summary>
     private void AddFx(string fxID)
     {
-        throw new NotImplementedException();
+        GameObject fx = NGUITools.AddChild(AldaRix.GameEngine.Object.ObjectsManager.Root.transform.gameObject, Resources.Load("Prefabs/Effect/" + fxID) as GameObject);
+        fx.name = "Fx_" + fxID;
+        fx.transform.position = Global.GetMainPlayer().transform.position;
     }
 
+    /// <summary>
+    /// 界面特效 UIFx_ID(Prefabs/UIEffect/ID), 挂在界面 Root 下
+    /// </summary>
     private void AddUIFx(string fxID)
     {
-        throw new NotImplementedException();
+        GameObject fx = NGUITools.AddChild(Root.gameObject, Resources.Load("Prefabs/UIEffect/" + fxID) as GameObject);
+        fx.name = "UIFx_" + fxID;
     }
 
+    /// <summary>
+    /// 界面上的主角模型 UIModel(按职业加载 Prefabs/Role/职业), 再次调用时替换
+    /// </summary>
     public static void CreateUIModel()
     {
-        throw new NotImplementedException();
+        Transform root = GData.GlobalPlayZone.Root.transform;
+        Transform old = root.Find("UIModel");
+        if (null != old)
+        {
+            old.parent = null;
+            UnityEngine.Object.Destroy(old.gameObject);
+        }
+        NGUITools.AddChild(root.gameObject, Resources.Load("Prefabs/Role/" + Global.Data.roleData.Occupation) as GameObject).name = "UIModel";
     }
 
+    private static GameObject goodsModel;
+
+    /// <summary>
+    /// 物品模型: 场景里只留一个, 名字带物品ID、强化、颜色和强化对应的着色
+    /// </summary>
     public static void AddResByGoodsData(GoodsData goodsData)
     {
-        throw new NotImplementedException();
+        UnityEngine.Object.Destroy(goodsModel);
+        goodsModel = new GameObject(string.Format("GoodsModel_{0}_{1}_{2}_{3}", goodsData.GoodsID, goodsData.Forge, goodsData.Color, Global.GetGoodsShaderIDsByID(goodsData.GoodsID, goodsData.Forge)));
     }
 
+    /// <summary>
+    /// 服务器发来的副本奖励: 物品按 ID/数量 与所得经验显示在副本奖励窗口
+    /// </summary>
     public static void OnGetFuBenRewardsFromServer(int fuBenID, List<List<GoodsData>> goodsList, int exp)
     {
-        throw new NotImplementedException();
+        List<List<GoodsPackItem>> list = new List<List<GoodsPackItem>>();
+        foreach (List<GoodsData> goods in goodsList)
+        {
+            list.Add(goods.ConvertAll(g => new GoodsPackItem { GoodsID = g.GoodsID, GoodsNum = g.GCount }));
+        }
+        CopyMapManager.ShowFuBenResultInfo(fuBenID, new object[] { list, Global.GetLang("经验") + exp });
     }
 
+    /// <summary>
+    /// 13 套套装, 每套三个角色各一件(物品ID基数 101、151、122), 都放进背包
+    /// </summary>
     public static void AddAllSuitItemsInPack()
     {
-        throw new NotImplementedException();
+        for (int k = 0; k < 13; k++)
+        {
+            BuyGoodsManager.AddGoodsInPack(101 + k, GameManager.MainPlayerID);
+            BuyGoodsManager.AddGoodsInPack(151 + k, GameManager.MainPlayerID);
+            BuyGoodsManager.AddGoodsInPack(122 + k, GameManager.MainPlayerID);
+        }
     }
 
+    /// <summary>
+    /// 一键回收: 背包里没穿的装备都交给服务器回收, 并从背包拿掉
+    /// </summary>
     public static void AutoRecolectGoodsPackGoods()
     {
-        throw new NotImplementedException();
+        List<GoodsData> goods = Global.GetRoleGoodsList(GameManager.MainPlayerID);
+        List<int> ids = new List<int>();
+        for (int i = goods.Count - 1; i >= 0; i--)
+        {
+            if (goods[i].Using <= 0 && 0 == goods[i].Site && Global.IsEquip(goods[i].GoodsID))
+            {
+                ids.Insert(0, goods[i].Id);
+                goods.RemoveAt(i);
+            }
+        }
+        if (ids.Count > 0)
+        {
+            GameInstance.Game.SpriteRecycleGoods(string.Join(",", ids));
+        }
     }
 
+    /// <summary>
+    /// 主角的每个技能都向服务器发一次攻击(原地, 无目标)
+    /// </summary>
     public static void SendAllSkillToServer()
     {
-        throw new NotImplementedException();
+        if (null == Global.Data.roleData.SkillDataList)
+        {
+            return;
+        }
+        GSprite leader = Global.GetMainPlayer().GSprite;
+        foreach (SkillData skill in Global.Data.roleData.SkillDataList)
+        {
+            Global.DoInjure2(leader, null, leader.Coordinate, skill.SkillID);
+        }
     }
 
+    /// <summary>
+    /// 用第一个技能每秒攻击 10 次, 共 10 秒; 没有技能时不发
+    /// </summary>
     public static void Send10ASecondSkillBy10Seconds()
     {
-        throw new NotImplementedException();
+        if (null == Global.Data.roleData.SkillDataList || 0 == Global.Data.roleData.SkillDataList.Count)
+        {
+            return;
+        }
+        SkillSender sender = new GameObject("SkillSender").AddComponent<SkillSender>();
+        sender.MagicCode = Global.Data.roleData.SkillDataList[0].SkillID;
+        sender.PerSecond = 10;
+        sender.Total = 100;
     }
 }

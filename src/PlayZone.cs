@@ -760,14 +760,60 @@ public partial class PlayZone : BasePlayZone
         }
     }
 
+    /// <summary>
+    /// The batch-use choice for the goods with this dbID: use one, use all, or cancel.
+    /// </summary>
     public void ToShowUI(int dbID)
     {
-        throw new NotImplementedException();
+        var gd = Global.GetGoodsDataByDbID(dbID);
+        if (null == gd)
+        {
+            return;
+        }
+        MessageBox.ShowBox(Global.GetLang("批量使用") + " " + Global.GetGoodsNameByID(gd.GoodsID) + " x" + gd.GCount,
+            new List<string> { Global.GetLang("使用1个"), Global.GetLang("全部使用"), Global.GetLang("取消") }, 2, 0, 0,
+            delegate(int index)
+            {
+                if (index < 2)
+                {
+                    GameInstance.Game.SpriteUseGoods(gd.Id, gd.GoodsID, 0 == index ? 1 : gd.GCount);
+                }
+            }, null, 0, false, "");
     }
 
+    /// <summary>
+    /// Opens the window a goods' GlUI id names; ids naming no window only tell the player.
+    /// </summary>
     public void ToShowUI(int uiID, int goodsID)
     {
-        throw new NotImplementedException();
+        int serverID = Global.Data.ServerData?.LastServer?.nServerID ?? 0;
+        switch (uiID)
+        {
+            case 1: //荣耀殿堂
+                ShowGloryHallPart();
+                break;
+            case 2: //跨服夺宝
+                ShowKuaFuPlunderPart();
+                break;
+            case 3: //夺宝服务器列表
+                ShowKuaFuPlunderSeverListPart();
+                break;
+            case 4: //投注
+                ShowKuaFuPlunderBiddingPart(serverID);
+                break;
+            case 5: //服务器信息
+                ShowKuaFuPlunderServerInFPart(serverID);
+                break;
+            case 6: //饰品预览
+                ShowActivityCommonShiPinPreviewPart(new ActivityCommonSaiShipPinPart.SpecialOrnament { GoodsID = goodsID });
+                break;
+            case 7: //账户绑定
+                OpenIDBindingWindow();
+                break;
+            default:
+                Super.HintMainText(Global.GetLang("该界面暂未开放"), 10, 3);
+                break;
+        }
     }
     #endregion
 }

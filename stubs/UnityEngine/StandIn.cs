@@ -142,6 +142,7 @@ namespace UnityEngine
             Time.realtimeSinceStartup = 0f;
             Time.frameCount = 0;
             Time.timeScale = 1f;
+            FrameSeconds = 0.02f;
         }
     }
 }

@@ -16,9 +16,16 @@ namespace AldaRix.GameFramework
                 return instance;
             }
 
+            /// <summary>
+            /// 加载 Resources 下的资源(缺美术资源时是空白占位), 加载完交给 onLoaded
+            /// </summary>
             public void AsyncLoadSingleResource(string path, int type, Action<object> onLoaded)
             {
-                throw new NotImplementedException();
+                UnityEngine.Object res = UnityEngine.Resources.Load(path.TrimStart('/'));
+                if (null != onLoaded)
+                {
+                    onLoaded(res);
+                }
             }
         }
     }

@@ -19,6 +19,7 @@ namespace Server.Data
         public int AppendPropLev;
         public int Binding;
         public int ExcellenceInfo;
+        public int Strong;
 
         public GoodsData Clone()
         {

@@ -24,7 +24,6 @@ namespace Server.Data
 
     public class SecondLevelServerListData
     {
-        public int nSecondLevelServerID;
         public List<ZtBuffServerInfo> listServerData = new List<ZtBuffServerInfo>();
     }
 
@@ -32,6 +31,5 @@ namespace Server.Data
     {
         public int nServerID;
         public int nFirstLevelServerID;
-        public string strServerName;
     }
 }

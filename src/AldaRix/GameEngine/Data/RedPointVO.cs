@@ -1,11 +1,10 @@
 namespace AldaRix.GameEngine.Data
 {
     /// <summary>
-    /// 红点配置项: Type为RedPointType, Parameter为其参数
+    /// 红点配置项: 按RedPointType取得的参数
     /// </summary>
     public class RedPointVO
     {
-        public int Type;
         public string Parameter;
     }
 }

@@ -1,5 +1,3 @@
-using System;
-
 namespace AldaRix.GameEngine.Logic
 {
     /// <summary>
@@ -7,9 +5,12 @@ namespace AldaRix.GameEngine.Logic
     /// </summary>
     public static class BuyGoodsManager
     {
+        /// <summary>
+        /// 一件物品放进角色背包的第一个空格
+        /// </summary>
         public static void AddGoodsInPack(int goodsID, int roleID)
         {
-            throw new NotImplementedException();
+            Global.AddGoodsDataToRoleData(roleID, -1, goodsID, 1, 0, 0, false, 0, false, 0, 0, 0, 0, Global.GetFreeBagIndex(roleID), 0);
         }
     }
 }

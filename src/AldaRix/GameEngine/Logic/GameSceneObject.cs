@@ -32,9 +32,12 @@ namespace AldaRix.GameEngine.Logic
             get { return GSprite; }
         }
 
+        /// <summary>
+        /// 装备提示的物品类型: 本职业(GJob 小于 0 为不限)能穿的为其分类, 否则为 -1
+        /// </summary>
         public int GetGood_Type(int gJob, int categoriy, int spriteJob)
         {
-            throw new NotImplementedException();
+            return (gJob < 0 || gJob == spriteJob) ? categoriy : -1;
         }
 
         public static implicit operator GameObject(GameSceneObject obj)

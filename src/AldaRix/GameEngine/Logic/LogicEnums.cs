@@ -47,14 +47,12 @@ namespace AldaRix.GameEngine.Logic
 
     public class ShowHongBaoData
     {
-        public int HongBaoID;
         public string SenderName;
         public int ZuanShi;
     }
 
     public class HongBaoDeatilsData
     {
-        public int HongBaoID;
         public string SenderName;
         public List<string> RecvList;
     }

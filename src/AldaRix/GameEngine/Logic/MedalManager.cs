@@ -1,5 +1,3 @@
-using System;
-
 namespace AldaRix.GameEngine.Logic
 {
     /// <summary>
@@ -7,9 +5,12 @@ namespace AldaRix.GameEngine.Logic
     /// </summary>
     public static class MedalManager
     {
+        public static int HJLevel;
+
         public static void SetHJLevel(int level)
         {
-            throw new NotImplementedException();
+            HJLevel = level;
+            Super.HintMainText(Global.GetLang("徽记等级 = ") + level, 10, 3);
         }
     }
 }

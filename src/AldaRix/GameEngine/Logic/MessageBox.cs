@@ -20,6 +20,11 @@ namespace AldaRix.GameEngine.Logic
             }
             box.Body.Add(GGameInfocs.NewLabel("Tip", tip));
             box.MessageBoxReturn = defaultButton;
+            // 定时消息框: countdown 秒后按默认按钮关闭
+            if (countdown > 0)
+            {
+                CountdownTimer.Begin(box.gameObject, countdown, delegate { box.MessageBoxButtonClick(defaultButton); });
+            }
             box.ChildWindowClose = delegate(object s, EventArgs e)
             {
                 if (null != callback)

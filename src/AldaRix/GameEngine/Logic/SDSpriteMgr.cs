@@ -1,4 +1,5 @@
-using System;
+using AldaRix.Drawing;
+using Server.Data;
 
 namespace AldaRix.GameEngine.Logic
 {
@@ -9,9 +10,16 @@ namespace AldaRix.GameEngine.Logic
     {
         public static bool LeaderRoleMulClonePlayer;
 
+        /// <summary>
+        /// 按配表第 index 个角色外形(职业)在主角旁边放一个角色 roleID 的克隆, 名为 Clone_角色ID_index
+        /// </summary>
         public static void AddSpriteClone(int roleID, int index)
         {
-            throw new NotImplementedException();
+            RoleData role = Global.Data.roleData;
+            GameSceneObject clone = Global.AddSpriteObject(new WCPoint(role.PosX + (index + 1) * 100, role.PosY), roleID, GSpriteTypes.FakeRole, 0, 1, null, role.Level, 0, 0);
+            clone.GSprite.Name = "Clone_" + roleID + "_" + index;
+            clone.GSprite.IsCloneRole = true;
+            clone.GSprite.Occupation = index;
         }
     }
 }

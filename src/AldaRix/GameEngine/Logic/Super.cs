@@ -94,19 +94,67 @@ namespace AldaRix.GameEngine.Logic
             return list;
         }
 
+        /// <summary>
+        /// The worn weapons (11-21) a new weapon takes off: all of them for a two-handed one; for a one-handed one the
+        /// two-handed ones and one one-handed weapon (of the same category if worn), unless a D joins a single worn D.
+        /// </summary>
         public static List<GoodsData> FindWuQi(int categoriy, int actionType, int handType)
         {
-            throw new NotImplementedException();
+            List<GoodsData> list = new List<GoodsData>();
+            List<GoodsData> oneHanded = new List<GoodsData>();
+            for (int c = 11; c <= 21; c++)
+            {
+                foreach (GoodsData gd in FindEquip(c))
+                {
+                    if (2 == handType || 2 == ConfigGoods.GetGoodsXmlNodeByID(gd.GoodsID).HandType)
+                    {
+                        list.Add(gd);
+                    }
+                    else
+                    {
+                        oneHanded.Add(gd);
+                    }
+                }
+            }
+            bool dualD = 1 == oneHanded.Count && (int)WeaponStates.D == actionType
+                && WeaponStates.D == Global.GetGoodsActionNameByID(oneHanded[0].GoodsID);
+            if (oneHanded.Count > 0 && !dualD)
+            {
+                GoodsData same = oneHanded.Find(gd => Global.GetCategoriyByGoodsID(gd.GoodsID) == categoriy);
+                list.Add(null != same ? same : oneHanded[0]);
+            }
+            return list;
         }
 
+        /// <summary>The first equip position not taken by worn goods of the slot family (weapons 11-21 share one, rings 9 and 10 another).</summary>
         public static int FindEquipBagIndex(int categoriy)
         {
-            throw new NotImplementedException();
+            List<int> used = new List<int>();
+            List<GoodsData> goods = Global.Data.roleData.GoodsDataList;
+            for (int i = 0; null != goods && i < goods.Count; i++)
+            {
+                if (goods[i].Using > 0 && SlotFamily(Global.GetCategoriyByGoodsID(goods[i].GoodsID)) == SlotFamily(categoriy))
+                {
+                    used.Add(goods[i].BagIndex);
+                }
+            }
+            int index = 0;
+            while (used.Contains(index))
+            {
+                index++;
+            }
+            return index;
         }
 
+        private static int SlotFamily(int categoriy)
+        {
+            return (categoriy >= 11 && categoriy <= 21) ? 11 : (10 == categoriy ? 9 : categoriy);
+        }
+
+        /// <summary>Worn reborn gear (30-39) is kept in the same goods list as the rest.</summary>
         public static List<GoodsData> FindChongShengEquip(int categoriy)
         {
-            throw new NotImplementedException();
+            return FindEquip(categoriy);
         }
     }
 }

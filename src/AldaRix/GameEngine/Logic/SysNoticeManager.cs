@@ -1,4 +1,3 @@
-using System;
 using Server.Data;
 
 namespace AldaRix.GameEngine.Logic
@@ -12,9 +11,15 @@ namespace AldaRix.GameEngine.Logic
 
         public class Notices
         {
+            /// <summary>
+            /// show 时在游戏信息区显示公告(有标题时标题在前)
+            /// </summary>
             public void SetNotice(SysNoticeType type, int id, string text, string title, bool show, bool loop)
             {
-                throw new NotImplementedException();
+                if (show)
+                {
+                    GGameInfocs.AddLabel("SysNotice", string.IsNullOrEmpty(title) ? text : title + ": " + text);
+                }
             }
         }
     }

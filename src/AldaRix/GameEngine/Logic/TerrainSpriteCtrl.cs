@@ -1,9 +1,10 @@
-using System;
+using UnityEngine;
+using AldaRix.GameEngine.Object;
 
 namespace AldaRix.GameEngine.Logic
 {
     /// <summary>
-    /// 场景障碍物和安全区显示
+    /// 场景障碍物和安全区显示: 打开时场景中有 TerrainOverlay 节点(格子按 cellThickness 缩放)
     /// </summary>
     public static class TerrainSpriteCtrl
     {
@@ -18,14 +19,23 @@ namespace AldaRix.GameEngine.Logic
         {
             public bool IsOpen;
 
+            public int Mode;
+
+            private GameObject overlay;
+
             public void Open(int cellThickness, int mode)
             {
-                throw new NotImplementedException();
+                overlay = new GameObject("TerrainOverlay");
+                overlay.transform.SetParent(ObjectsManager.Root.transform, false);
+                overlay.transform.localScale = new Vector3(cellThickness, 1f, cellThickness);
+                Mode = mode;
+                IsOpen = true;
             }
 
             public void Close()
             {
-                throw new NotImplementedException();
+                UnityEngine.Object.Destroy(overlay);
+                IsOpen = false;
             }
         }
     }

@@ -1,15 +1,15 @@
-using System;
+using UnityEngine;
 
 namespace AldaRix.GameEngine.Logic
 {
     /// <summary>
-    /// 充值界面
+    /// 充值界面: 充值成功的提示
     /// </summary>
     public static class UIChongZhiForm
     {
-        public static void ShowGetIcashSuccessFormEx(int icash)
+        public static UILabel ShowGetIcashSuccessFormEx(int icash)
         {
-            throw new NotImplementedException();
+            return GGameInfocs.AddLabel("UIChongZhiForm", Global.GetLang("充值成功, ICASH: ") + icash);
         }
     }
 }

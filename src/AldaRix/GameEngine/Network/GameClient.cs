@@ -62,6 +62,7 @@ namespace AldaRix.GameEngine.Network
 
         public void SpriteSetSystemOpenParams(int type)
         {
+            CurrentSession.roleData.SystemOpenValue |= 1 << type;
             SendFields(GameCmds.SpriteSetSystemOpenParams, type);
         }
 
@@ -148,6 +149,16 @@ namespace AldaRix.GameEngine.Network
         public void SendYaYunCiShu(int count)
         {
             SendFields(GameCmds.SendYaYunCiShu, count);
+        }
+
+        public void SpriteGetGoodsList(int refresh, int goodsID)
+        {
+            SendFields(GameCmds.SpriteGetGoodsList, refresh, goodsID);
+        }
+
+        public void SpriteRecycleGoods(string dbIDs)
+        {
+            SendFields(GameCmds.SpriteRecycleGoods, dbIDs);
         }
 
         // The command id is the GameCmds member named after the class T.

@@ -26,6 +26,8 @@ namespace AldaRix.GameEngine.Network
         GetLuoLanCityWarResult = 173,
         GetLangHunWarResult = 174,
         SendYaYunCiShu = 180,
+        SpriteGetGoodsList = 190,
+        SpriteRecycleGoods = 191,
         BloodCastleAwardCmd = 300,
     }
 }
