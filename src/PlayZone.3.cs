@@ -1747,7 +1747,6 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
             OnF1();
             if (PanelIndex > PanelItemlist.Count)
             {
-                PanelIndex = 0;
                 off();
             }
         }
@@ -1767,15 +1766,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         GUILayout.Label("GM " + PanelIndex + "/" + PanelItemlist.Count, new GUILayoutOption[0]);
         foreach (string[] item in PanelItemlist[PanelIndex - 1])
         {
-            Action<string[]> action;
-            if (ActionDict.TryGetValue(item[0], out action))
-            {
-                action(item);
-            }
-            else
-            {
-                GUILayout.Label(item[0], new GUILayoutOption[0]);
-            }
+            ActionDict[item[0]](item);
             spacing(2);
         }
         GUILayout.EndScrollView();

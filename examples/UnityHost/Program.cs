@@ -9,7 +9,7 @@ internal static class Program
 {
     private static string s_LastDrawn = string.Empty;
 
-    private static int Main()
+    private static void Main()
     {
         Console.OutputEncoding = Encoding.UTF8;
         Console.InputEncoding = Encoding.UTF8;
@@ -17,7 +17,7 @@ internal static class Program
         Run(() => new GameObject("PlayZone").AddComponent<PlayZone>());
         Frames(1);
         string line;
-        while ((line = Console.ReadLine()) != null)
+        while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
         {
             string[] words = line.Trim().Split(new[] { ' ' }, 2);
             string arg = words.Length > 1 ? words[1].Trim() : string.Empty;
@@ -61,16 +61,12 @@ internal static class Program
                         Tree(root.transform, 0);
                     }
                     break;
-                case "quit":
-                    PlayerPrefs.Save();
-                    return 0;
                 default:
                     Console.WriteLine("unknown command: " + words[0]);
                     break;
             }
         }
         PlayerPrefs.Save();
-        return 0;
     }
 
     private static void Frames(int n)

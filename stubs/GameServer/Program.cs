@@ -1,7 +1,6 @@
 // Stand-in for the game server: listens on the host and port of Assets/Settings.txt and prints one line per
 // command received (frame as written by AldaRix.GameEngine.Network.GameClient). No game logic.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -16,16 +15,8 @@ namespace GameServerStub
     {
         public static void Main(string[] args)
         {
-            Dictionary<string, string> settings = new Dictionary<string, string>();
-            foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Assets", "Settings.txt")))
-            {
-                int pos = line.IndexOf('=');
-                if (pos > 0)
-                {
-                    settings[line.Substring(0, pos).Trim()] = line.Substring(pos + 1).Trim();
-                }
-            }
-            TcpListener listener = new TcpListener(IPAddress.Parse(settings["ServerHost"]), int.Parse(settings["ServerPort"]));
+            GameConfig config = new GameConfig();
+            TcpListener listener = new TcpListener(IPAddress.Parse(config.Read<string>("ServerHost")), config.Read<int>("ServerPort"));
             listener.Start();
             Console.WriteLine("GameServer stand-in listening on " + listener.LocalEndpoint);
             while (true)

@@ -1,24 +1,11 @@
-// Stand-in for Unity: application paths and the log event.
+// Stand-in for Unity: application paths.
 using System;
 using System.IO;
 
 namespace UnityEngine
 {
-    public enum LogType
-    {
-        Error,
-        Assert,
-        Warning,
-        Log,
-        Exception
-    }
-
     public static class Application
     {
-        public delegate void LogCallback(string condition, string stackTrace, LogType type);
-
-        public static event LogCallback logMessageReceived;
-
         // The Assets folder copied next to the build output.
         public static string dataPath
         {
@@ -28,15 +15,6 @@ namespace UnityEngine
         public static string persistentDataPath
         {
             get { return AppContext.BaseDirectory; }
-        }
-
-        internal static void RaiseLog(string text, LogType type)
-        {
-            LogCallback handler = logMessageReceived;
-            if (handler != null)
-            {
-                handler(text, string.Empty, type);
-            }
         }
     }
 }

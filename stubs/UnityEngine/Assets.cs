@@ -37,17 +37,9 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Color color = Color.white;
-
-        public Texture mainTexture;
     }
 
     public class Animation : Behaviour
-    {
-        public WrapMode wrapMode;
-    }
-
-    public class Camera : Behaviour
     {
     }
 }

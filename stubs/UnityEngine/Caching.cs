@@ -11,13 +11,12 @@ namespace UnityEngine
             get { return Path.Combine(AppContext.BaseDirectory, "Cache"); }
         }
 
-        public static bool CleanCache()
+        public static void CleanCache()
         {
             if (Directory.Exists(cachePath))
             {
                 Directory.Delete(cachePath, true);
             }
-            return true;
         }
     }
 }

@@ -19,25 +19,10 @@ namespace UnityEngine
             this.a = a;
         }
 
-        public Color(float r, float g, float b) : this(r, g, b, 1f)
-        {
-        }
+        public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
 
-        public static Color red { get { return new Color(1f, 0f, 0f); } }
+        public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
 
-        public static Color green { get { return new Color(0f, 1f, 0f); } }
-
-        public static Color white { get { return new Color(1f, 1f, 1f); } }
-
-        public static Color black { get { return new Color(0f, 0f, 0f); } }
-
-        public static Color yellow { get { return new Color(1f, 0.921568632f, 0.0156862754f); } }
-
-        public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
-
-        public override string ToString()
-        {
-            return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-        }
+        public static Color yellow { get { return new Color(1f, 0.921568632f, 0.0156862754f, 1f); } }
     }
 }

@@ -1,6 +1,4 @@
 // Stand-in for Unity: a component attached to a GameObject.
-using System;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -26,16 +24,6 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return m_GameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return m_GameObject.GetComponent(type);
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            return m_GameObject.GetComponentInChildren<T>(includeInactive);
         }
 
         internal override void OnDestroyed()

@@ -1,4 +1,4 @@
-// Stand-in for Unity: the console log (also raised as Application.logMessageReceived).
+// Stand-in for Unity: the console log.
 using System;
 
 namespace UnityEngine
@@ -7,29 +7,12 @@ namespace UnityEngine
     {
         public static void Log(object message)
         {
-            Write(message, LogType.Log);
-        }
-
-        public static void LogWarning(object message)
-        {
-            Write(message, LogType.Warning);
-        }
-
-        public static void LogError(object message)
-        {
-            Write(message, LogType.Error);
+            Console.WriteLine(message == null ? "Null" : message.ToString());
         }
 
         public static void LogException(Exception exception)
         {
-            Write(exception, LogType.Exception);
-        }
-
-        private static void Write(object message, LogType type)
-        {
-            string text = message == null ? "Null" : message.ToString();
-            (type == LogType.Log || type == LogType.Warning ? Console.Out : Console.Error).WriteLine(text);
-            Application.RaiseLog(text, type);
+            Console.Error.WriteLine(exception);
         }
     }
 }

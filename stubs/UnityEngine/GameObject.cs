@@ -13,30 +13,17 @@ namespace UnityEngine
         // True for prefabs loaded by Resources.Load: they are assets, not part of the scene.
         internal bool m_IsAsset;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
-        public GameObject(string name, params Type[] components)
+        public GameObject(string name)
         {
             this.name = name;
             Transform t = new Transform();
             t.m_GameObject = this;
             m_Components.Add(t);
-            foreach (Type type in components)
-            {
-                AddComponent(type);
-            }
         }
 
         public Transform transform
         {
             get { return (Transform)m_Components[0]; }
-        }
-
-        public GameObject gameObject
-        {
-            get { return this; }
         }
 
         public bool activeSelf
@@ -84,11 +71,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(Type type)
-        {
-            return m_Components.Find(c => type.IsInstanceOfType(c));
-        }
-
         public T[] GetComponents<T>()
         {
             List<T> list = new List<T>();
@@ -129,19 +111,6 @@ namespace UnityEngine
                     child.gameObject.Collect(list, includeInactive, false);
                 }
             }
-        }
-
-        public static GameObject Find(string name)
-        {
-            foreach (Object o in Live)
-            {
-                GameObject go = o as GameObject;
-                if (go != null && !go.m_IsAsset && go.name == name && go.activeInHierarchy)
-                {
-                    return go;
-                }
-            }
-            return null;
         }
 
         // Copies this object, its component types and its children (Instantiate).

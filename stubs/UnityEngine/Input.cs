@@ -13,10 +13,5 @@ namespace UnityEngine
         {
             return Down.Contains(key);
         }
-
-        public static bool GetKey(KeyCode key)
-        {
-            return Down.Contains(key);
-        }
     }
 }

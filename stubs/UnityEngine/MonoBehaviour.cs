@@ -1,6 +1,7 @@
 // Stand-in for Unity: base class of scripts; StandIn.Frame calls their Start/Update/LateUpdate/OnGUI.
 using System;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
@@ -13,33 +14,25 @@ namespace UnityEngine
             Debug.Log(message);
         }
 
-        // Finds a parameterless message method (any access, declared on this class or a base script class).
-        internal static MethodInfo FindMessage(Type type, string message)
+        // Calls a parameterless message method (any access, declared on this class or a base script class).
+        internal void SendMessageIfPresent(string message)
         {
-            MethodInfo found = null;
-            for (Type t = type; found == null && t != typeof(MonoBehaviour); t = t.BaseType)
+            for (Type t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
             {
-                found = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                MethodInfo method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                if (method != null)
+                {
+                    try
+                    {
+                        method.Invoke(this, null);
+                    }
+                    catch (TargetInvocationException e)
+                    {
+                        ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                    }
+                    return;
+                }
             }
-            return found;
-        }
-
-        internal bool SendMessageIfPresent(string message)
-        {
-            MethodInfo method = FindMessage(GetType(), message);
-            if (method == null)
-            {
-                return false;
-            }
-            try
-            {
-                method.Invoke(this, null);
-            }
-            catch (TargetInvocationException e)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-            }
-            return true;
         }
     }
 }

@@ -36,11 +36,9 @@ namespace UnityEngine
             }
         }
 
-        public static T Instantiate<T>(T original) where T : Object
+        public static GameObject Instantiate(GameObject original)
         {
-            Component c = original as Component;
-            GameObject copy = (c != null ? c.gameObject : (GameObject)(Object)original).Clone();
-            return c != null ? copy.GetComponent(c.GetType()) as T : copy as T;
+            return original.Clone();
         }
 
         internal virtual void OnDestroyed()
@@ -91,11 +89,6 @@ namespace UnityEngine
         public override int GetHashCode()
         {
             return base.GetHashCode();
-        }
-
-        public override string ToString()
-        {
-            return name + " (" + GetType().FullName + ")";
         }
     }
 }

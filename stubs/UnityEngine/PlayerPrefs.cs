@@ -7,26 +7,25 @@ namespace UnityEngine
 {
     public static class PlayerPrefs
     {
-        private static Dictionary<string, object> s_Prefs;
+        private static Dictionary<string, int> s_Prefs;
 
         private static string FilePath
         {
             get { return Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt"); }
         }
 
-        // One line per key: escaped key, "i" (int) or "s" (string), escaped value; tab-separated.
-        private static Dictionary<string, object> Prefs
+        // One line per key: escaped key, tab, value.
+        internal static Dictionary<string, int> Prefs
         {
             get
             {
                 if (s_Prefs == null)
                 {
-                    s_Prefs = new Dictionary<string, object>();
+                    s_Prefs = new Dictionary<string, int>();
                     foreach (string line in File.Exists(FilePath) ? File.ReadAllLines(FilePath) : new string[0])
                     {
                         string[] f = line.Split('\t');
-                        string v = Uri.UnescapeDataString(f[2]);
-                        s_Prefs[Uri.UnescapeDataString(f[0])] = f[1] == "i" ? (object)int.Parse(v) : v;
+                        s_Prefs[Uri.UnescapeDataString(f[0])] = int.Parse(f[1]);
                     }
                 }
                 return s_Prefs;
@@ -35,14 +34,8 @@ namespace UnityEngine
 
         public static int GetInt(string key, int defaultValue = 0)
         {
-            object v;
-            return Prefs.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
-        }
-
-        public static string GetString(string key, string defaultValue = "")
-        {
-            object v;
-            return Prefs.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
+            int v;
+            return Prefs.TryGetValue(key, out v) ? v : defaultValue;
         }
 
         public static void SetInt(string key, int value)
@@ -50,27 +43,12 @@ namespace UnityEngine
             Prefs[key] = value;
         }
 
-        public static void SetString(string key, string value)
-        {
-            Prefs[key] = value;
-        }
-
-        public static bool HasKey(string key)
-        {
-            return Prefs.ContainsKey(key);
-        }
-
-        public static void DeleteAll()
-        {
-            Prefs.Clear();
-        }
-
         public static void Save()
         {
             List<string> lines = new List<string>();
-            foreach (KeyValuePair<string, object> kv in Prefs)
+            foreach (KeyValuePair<string, int> kv in Prefs)
             {
-                lines.Add(Uri.EscapeDataString(kv.Key) + "\t" + (kv.Value is int ? "i" : "s") + "\t" + Uri.EscapeDataString(kv.Value.ToString()));
+                lines.Add(Uri.EscapeDataString(kv.Key) + "\t" + kv.Value);
             }
             File.WriteAllLines(FilePath, lines);
         }

@@ -1,7 +1,6 @@
 // Stand-in for Unity: Resources. There is no art here: Load gives a blank placeholder prefab.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -9,32 +8,19 @@ namespace UnityEngine
     {
         private static readonly Dictionary<string, GameObject> Loaded = new Dictionary<string, GameObject>();
 
-        // The prefab is named after the path's last segment and, when a component type has that
-        // name (e.g. "Prefabs/HUD/HUDText"), carries that component.
+        // The prefab is named after the path's last segment and, when a stand-in component type has
+        // that name (e.g. "Prefabs/HUD/HUDText"), carries that component.
         public static Object Load(string path)
         {
             GameObject prefab;
-            if (!Loaded.TryGetValue(path, out prefab) || !prefab)
+            if (!Loaded.TryGetValue(path, out prefab))
             {
                 prefab = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
                 prefab.m_IsAsset = true;
-                foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+                Type type = typeof(Resources).Assembly.GetType(prefab.name);
+                if (type != null && typeof(Component).IsAssignableFrom(type))
                 {
-                    Type[] types;
-                    try
-                    {
-                        types = assembly.GetTypes();
-                    }
-                    catch (ReflectionTypeLoadException e)
-                    {
-                        types = Array.FindAll(e.Types, t => t != null);
-                    }
-                    Type type = Array.Find(types, t => t.Name == prefab.name && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
-                    if (type != null)
-                    {
-                        prefab.AddComponent(type);
-                        break;
-                    }
+                    prefab.AddComponent(type);
                 }
                 Loaded[path] = prefab;
             }

@@ -14,13 +14,13 @@ namespace UnityEngine
         // What the last OnGUI pass drew, one line per row.
         public static List<string> Drawn
         {
-            get { return GUI.Lines; }
+            get { return GUILayout.Lines; }
         }
 
         // Clicks of the last pass that met no button or toggle with that text.
         public static List<string> Missed
         {
-            get { return GUI.Clicks; }
+            get { return GUILayout.Clicks; }
         }
 
         public static void PressKey(KeyCode key)
@@ -30,12 +30,12 @@ namespace UnityEngine
 
         public static void Click(string text)
         {
-            GUI.QueuedClicks.Add(text);
+            GUILayout.QueuedClicks.Add(text);
         }
 
         public static void Type(int fieldIndex, string text)
         {
-            GUI.QueuedText[fieldIndex] = text;
+            GUILayout.QueuedText[fieldIndex] = text;
         }
 
         // One frame: time advances, then Start (first frame only), Update and LateUpdate of every
@@ -47,13 +47,10 @@ namespace UnityEngine
             Time.deltaTime = dt;
             Time.time += dt;
             Time.fixedTime = Time.time;
-            Time.realtimeSinceStartup += FrameSeconds;
-            Input.Down.Clear();
             Input.Down.UnionWith(Input.Pending);
             Input.Pending.Clear();
             List<Exception> errors = new List<Exception>();
-            List<MonoBehaviour> scripts = Active();
-            foreach (MonoBehaviour mb in scripts)
+            foreach (MonoBehaviour mb in Active())
             {
                 if (!mb.m_Started)
                 {
@@ -68,12 +65,12 @@ namespace UnityEngine
                     Send(mb, message, errors);
                 }
             }
-            GUI.BeginPass();
+            GUILayout.BeginPass();
             foreach (MonoBehaviour mb in Active())
             {
                 Send(mb, "OnGUI", errors);
             }
-            GUI.EndRow();
+            GUILayout.EndHorizontal();
             Input.Down.Clear();
             if (errors.Count > 0)
             {
@@ -126,7 +123,21 @@ namespace UnityEngine
             return roots;
         }
 
-        // Destroys every scene object and clears input and time (tests start from an empty scene).
+        // The first active scene object of that name (as Unity's GameObject.Find).
+        public static GameObject Find(string name)
+        {
+            foreach (Object o in Object.Live)
+            {
+                GameObject go = o as GameObject;
+                if (go != null && !go.m_IsAsset && go.name == name && go.activeInHierarchy)
+                {
+                    return go;
+                }
+            }
+            return null;
+        }
+
+        // Destroys every scene object and clears input, time and PlayerPrefs (tests start from an empty scene).
         public static void Reset()
         {
             foreach (GameObject root in SceneRoots())
@@ -134,15 +145,15 @@ namespace UnityEngine
                 Object.Destroy(root);
             }
             Input.Pending.Clear();
-            GUI.QueuedClicks.Clear();
-            GUI.QueuedText.Clear();
-            GUI.BeginPass();
+            GUILayout.QueuedClicks.Clear();
+            GUILayout.QueuedText.Clear();
+            GUILayout.BeginPass();
             Time.time = 0f;
             Time.fixedTime = 0f;
-            Time.realtimeSinceStartup = 0f;
             Time.frameCount = 0;
             Time.timeScale = 1f;
             FrameSeconds = 0.02f;
+            PlayerPrefs.Prefs.Clear();
         }
     }
 }

@@ -48,7 +48,7 @@ namespace Game.Tests
             { "AoYunDaTi", new Win { Open = z => z.OpenAoYunDaTiWindow(), Parent = "PlayZone" } },
             { "Buy", new Win { Open = z => z.OpenBuyWindow(true, 5), Parent = "PlayZone", Label = "5" } },
             { "ShenQiSystem", new Win { Open = z => z.OpenShenQiSystemPart(), Parent = "Container" } },
-            { "ShenQiProperty", new Win { Open = z => z.OpenShenQiPropertyPart(ShenQiPropertyType.Attack, "T", 3, "C"), Parent = "Container", Label = "Attack T 3 C" } },
+            { "ShenQiProperty", new Win { Open = z => z.OpenShenQiPropertyPart(default(ShenQiPropertyType), "T", 3, "C"), Parent = "Container", Label = "0 T 3 C" } },
             { "ArmyCaiJi", new Win { Open = z => z.OpenArmyCaiJiActivityWindow(), Parent = "Container" } },
             { "ZhanMengHongBao", new Win { Open = z => z.OpenZhanMengHongBaoWindow(true), Parent = "Container", Label = "IsFirstOpen True" } },
             { "ChaiHongBao", new Win { Open = z => z.OpenChaiHongBaoWindow(new ShowHongBaoData { SenderName = "A", ZuanShi = 88 }), Parent = "Container", Label = "A 88" } },
@@ -89,11 +89,6 @@ namespace Game.Tests
         private UIPart OpenPart()
         {
             return zone.gameObject.GetComponentsInChildren<UIPart>(true).Single();
-        }
-
-        private string HintText(string name)
-        {
-            return zone.gameObject.GetComponentsInChildren<UILabel>(true).Last(l => l.name == name).text;
         }
 
         [Theory]
@@ -193,7 +188,7 @@ namespace Game.Tests
             Assert.Equal(opens, OpenWindows().Length == 1);
             if (!opens)
             {
-                Assert.Equal("跨服地图中，不允许操作", HintText("HintMainText"));
+                Assert.Equal("跨服地图中，不允许操作", GmPanel.Label("HintMainText"));
             }
         }
 
@@ -203,22 +198,19 @@ namespace Game.Tests
             zone.OpenShenShiPartWindow();
 
             Assert.Empty(OpenWindows());
-            Assert.Equal("功能未开启，需要100级，需要VIP2", HintText("Error"));
+            Assert.Equal("功能未开启，需要100级，需要VIP2", GmPanel.Label("Error"));
         }
 
-        [Theory]
-        [InlineData(100, 2, true)]
-        [InlineData(1, 0, false)]
-        public void ShenShiGet_ID22_LeadsToTheSoulScreenAndClosesItself(int level, int vip, bool opens)
+        [Fact]
+        public void ShenShiGet_ID22_LeadsToTheSoulScreenAndClosesItself()
         {
-            Global.Data.roleData.Level = level;
-            Global.Data.roleData.VIPLevel = vip;
+            Global.Data.roleData.Level = 100;
+            Global.Data.roleData.VIPLevel = 2;
             zone.OpenShenShiPartGetShenShiWindow("9");
 
             ((ShenShiPartGetShenShi)OpenPart()).OnGoToShenShiClick();
 
-            UIPart[] parts = zone.gameObject.GetComponentsInChildren<UIPart>(true);
-            Assert.Equal(opens ? new[] { "ShenShiPart" } : new string[0], parts.Select(p => p.GetType().Name));
+            Assert.IsType<ShenShiPart>(OpenPart());
         }
 
         [Fact]
@@ -240,7 +232,7 @@ namespace Game.Tests
             UseGoods(5400);
 
             Assert.Empty(OpenWindows());
-            Assert.Equal("该界面暂未开放", HintText("HintMainText"));
+            Assert.Equal("该界面暂未开放", GmPanel.Label("HintMainText"));
         }
 
         [Fact]
@@ -261,7 +253,7 @@ namespace Game.Tests
 
             ((PKLoversPart)OpenPart()).OnItemClick(1);
 
-            Assert.Equal("Type 4 Page 0", OpenWindows().Last().GetComponentInChildren<UILabel>().text);
+            Assert.Equal("Type 4 Page 0", OpenWindows().Last().gameObject.GetComponentInChildren<UILabel>().text);
         }
 
         [Fact]
@@ -322,7 +314,7 @@ namespace Game.Tests
             Assert.True(zone.TansportPoint(type, 0, 999, mapCode, 0, 0, true));
 
             Assert.False(Global.Data.GameScene.AutoFinding);
-            Assert.Equal("路径信息格式错误 ,无法自动寻路", HintText("Error"));
+            Assert.Equal("路径信息格式错误 ,无法自动寻路", GmPanel.Label("Error"));
         }
 
         [Theory]
@@ -365,7 +357,7 @@ namespace Game.Tests
         [InlineData(1, false)]
         public void KuafuMap_InACopyTeam_OpensOnlyAfterConfirmingToQuit(int answer, bool opens)
         {
-            Global.Data.CurrentCopyTeamData = new CopyTeamData { TeamID = 3 };
+            Global.Data.CurrentCopyTeamData = new CopyTeamData();
             using (TestServer server = new TestServer())
             {
                 zone.OpenKuafuMapView(2, 0, 100, 1, 0, 0);

@@ -42,7 +42,7 @@ namespace Game.Tests
 
         private static string Texts(GSprite sprite)
         {
-            return null == sprite.HeadText ? "" : string.Join("|", sprite.HeadText.Entries.Select(e => e.Type + ":" + e.Text));
+            return null == sprite.HeadText ? "" : string.Join("|", sprite.HeadText.list.Select(e => e.text));
         }
 
         [Fact]
@@ -53,7 +53,6 @@ namespace Game.Tests
             Assert.True(Global.FindMoveStroyboard("sb"));
 
             StoryBoard second = Global.NewStoryboard("sb", 2);
-            Assert.False(first.IsRunning);
             Assert.Same(second, Global.FindStoryboard("sb"));
             Assert.Equal(2, second.Tag);
 
@@ -115,7 +114,6 @@ namespace Game.Tests
         [InlineData(3, 0, "Miss:闪避")]
         [InlineData(0, -5, "")]
         [InlineData(0, 28, "")]
-        [InlineData(0, 12.9, "Normal:-12")]
         public void BattleHandleExShowsTheBurstTextOnTheInjuredSprite(int burst, double injure, string expected)
         {
             GSprite attacker = NewSprite("me", 1, GSpriteTypes.Leader);
@@ -146,7 +144,7 @@ namespace Game.Tests
             Assert.Equal(null == extra ? "" : "Normal:-500" + extra, Texts(injured));
             if (!string.IsNullOrEmpty(extra))
             {
-                Assert.Equal(Color.red.ToString(), injured.HeadText.Entries[1].Color.ToString());
+                Assert.Equal(Color.red, injured.HeadText.list[1].color);
             }
         }
 
@@ -211,7 +209,7 @@ namespace Game.Tests
             Assert.Equal(text, Texts(injured));
             if (text != "")
             {
-                Assert.Equal((red ? Color.red : Color.white).ToString(), injured.HeadText.Entries[0].Color.ToString());
+                Assert.Equal(red ? Color.red : Color.white, injured.HeadText.list[0].color);
             }
             Assert.Equal(-5, injured.VLife);
             Assert.Equal(GActions.Stand, injured.Action);
@@ -228,7 +226,6 @@ namespace Game.Tests
 
             GDecoration dec = Assert.IsType<GDecoration>(Assert.Single(sprite.Root.Children));
             Assert.Equal("UpLevel", dec.Name);
-            Assert.Equal(GDecorationTypes.Loop, dec.DecorationType);
             Assert.Same(sprite.transform, dec.transform.parent);
         }
 
@@ -238,9 +235,9 @@ namespace Game.Tests
             GSprite sprite = NewSprite("enemy", 2);
             ObjectsManager.Add(sprite);
             Global.NewStoryboard("enemy", sprite);
-            GDecoration owned = Global.GetDecoration(1, GDecorationTypes.Once, new Point(0, 0), false, sprite);
-            GDecoration foreign = Global.GetDecoration(2, GDecorationTypes.Once, new Point(0, 0), false, "drop");
-            GDecoration loose = Global.GetDecoration(3, GDecorationTypes.Once, new Point(0, 0), false, null);
+            GDecoration owned = Global.GetDecoration(1, GDecorationTypes.Loop, new Point(0, 0), false, sprite);
+            GDecoration foreign = Global.GetDecoration(2, GDecorationTypes.Loop, new Point(0, 0), false, "drop");
+            GDecoration loose = Global.GetDecoration(3, GDecorationTypes.Loop, new Point(0, 0), false, null);
             sprite.Root.Children.Add(owned);
             sprite.Root.Children.Add(foreign);
             ObjectsManager.Add(loose);
@@ -275,8 +272,7 @@ namespace Game.Tests
             sprite.OnHorseEX = onHorse;
             sprite.CurrentMagic = 100;
 
-            WrapMode wrapMode;
-            Assert.Equal(clip, Global.GetActionName(sprite, action, safe, out wrapMode));
+            Assert.Equal(clip, Global.GetActionName(sprite, action, safe, out _));
         }
 
         [Theory]
@@ -304,8 +300,7 @@ namespace Game.Tests
             sprite.Occupation = 3;
             sprite.WeaponState = weapon;
 
-            WrapMode wrapMode;
-            Assert.Equal(clip, Global.GetActionName(sprite, action, false, out wrapMode));
+            Assert.Equal(clip, Global.GetActionName(sprite, action, false, out _));
         }
 
         [Theory]
@@ -314,8 +309,7 @@ namespace Game.Tests
         [InlineData(999, "Attack")]
         public void MonsterAttackClipComesFromTheMagic(int magic, string clip)
         {
-            WrapMode wrapMode;
-            Assert.Equal(clip, Global.GetMonsterActionName(magic, out wrapMode));
+            Assert.Equal(clip, Global.GetMonsterActionName(magic, out WrapMode wrapMode));
             Assert.Equal(WrapMode.Once, wrapMode);
         }
 

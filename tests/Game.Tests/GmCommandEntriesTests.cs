@@ -151,7 +151,7 @@ namespace Game.Tests
                 {
                     StandIn.Frame();
                 }
-                Assert.Null(GameObject.Find("SkillSender"));
+                Assert.Null(StandIn.Find("SkillSender"));
                 for (int i = 0; i < 100; i++)
                 {
                     Assert.EndsWith(":101", server.NextFields(GameCmds.SpriteAttack2));
@@ -169,7 +169,7 @@ namespace Game.Tests
             UIManager.ShopForm.Show(U3DUtils.NEW<GChildWindow>("Shop"));
             TestGUIData.Suit = suit;
             GmPanel.Click("获得套装");
-            Assert.Null(GameObject.Find("Shop"));
+            Assert.Null(StandIn.Find("Shop"));
             Assert.Equal(firstGoods, goods.GetRange(0, firstGoods.Length).ConvertAll(g => g.GoodsID));
             Assert.Equal((suit == 99 ? 39 : 3, 5, 10, 10000, lastBagIndex), (goods.Count, goods[0].Forge_level, goods[0].Quality, goods[0].Strong, goods[goods.Count - 1].BagIndex));
             TestGUIData.Suit = 1;
@@ -234,8 +234,8 @@ namespace Game.Tests
             TestGUIData.ResForge = "2";
             TestGUIData.ResColor = "x";
             GmPanel.Click("物品模型");
-            Assert.Null(GameObject.Find("GoodsModel_9999_0_0_0"));
-            Assert.NotNull(GameObject.Find("GoodsModel_1100_2_0_2"));
+            Assert.Null(StandIn.Find("GoodsModel_9999_0_0_0"));
+            Assert.NotNull(StandIn.Find("GoodsModel_1100_2_0_2"));
         }
 
         [Theory]
@@ -246,10 +246,10 @@ namespace Game.Tests
             Open(4);
             Global.Data.roleData.DailyActivity = done;
             GmPanel.Click("任务窗口");
-            Transform body = GameObject.Find("BasicItemShowForm520").transform.Find("Body");
-            Assert.EndsWith(extend, body.Find("Task").gameObject.GetComponent<UILabel>().text);
-            Assert.Equal("10000015x20", body.Find("Goods0").gameObject.GetComponent<UILabel>().text);
-            Assert.Equal("431x2 432x1", body.Find("Goods3").gameObject.GetComponent<UILabel>().text);
+            Transform body = StandIn.Find("BasicItemShowForm520").transform.Find("Body");
+            Assert.EndsWith(extend, body.Find("Task").GetComponent<UILabel>().text);
+            Assert.Equal("10000015x20", body.Find("Goods0").GetComponent<UILabel>().text);
+            Assert.Equal("431x2 432x1", body.Find("Goods3").GetComponent<UILabel>().text);
         }
     }
 }

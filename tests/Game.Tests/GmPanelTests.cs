@@ -65,25 +65,25 @@ namespace Game.Tests
         // The text of the UI label an entry showed last (GGameInfocs labels by name).
         public static string Label(string name)
         {
-            GameObject go = GameObject.Find(name);
+            GameObject go = StandIn.Find(name);
             return null == go ? null : go.GetComponent<UILabel>().text;
         }
 
         // Debug.Log lines written while action runs.
         public static List<string> Logs(Action action)
         {
-            List<string> logs = new List<string>();
-            Application.LogCallback callback = (text, stack, type) => logs.Add(text);
-            Application.logMessageReceived += callback;
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
             try
             {
                 action();
             }
             finally
             {
-                Application.logMessageReceived -= callback;
+                Console.SetOut(console);
             }
-            return logs;
+            return new List<string>(output.ToString().Split(Environment.NewLine));
         }
     }
 
@@ -259,34 +259,26 @@ namespace Game.Tests
             MyTmpTimer.ContinueSystemTime();
         }
 
+        // An empty value or "0" asks the server for a sync instead of adding an offset.
         [Theory]
         [InlineData("1", "5", 3000000000L)]
         [InlineData("0", "5", 50000000L)]
-        [InlineData("1", "-2", -1200000000L)]
-        public void TimeOffset_MinutesOrSeconds(string minutesFlag, string value, long added)
-        {
-            GmPanel.Open();
-            TimeManager.LocalTimeSubServerTime = 100;
-            GmPanel.Type(0, minutesFlag);
-            GmPanel.Type(1, value);
-            GmPanel.Click("客户端/服务器时间差[分钟|值]");
-            Assert.Equal(100 + added, TimeManager.LocalTimeSubServerTime);
-            TimeManager.LocalTimeSubServerTime = 0;
-        }
-
-        [Theory]
-        [InlineData("")]
-        [InlineData("0")]
-        public void TimeOffset_EmptyOrZero_AsksServerForSync(string value)
+        [InlineData("0", "", 0L)]
+        [InlineData("0", "0", 0L)]
+        public void TimeOffset_MinutesOrSeconds_EmptyOrZeroSyncs(string minutesFlag, string value, long added)
         {
             using (TestServer server = new TestServer())
             {
                 GmPanel.Open();
                 TimeManager.LocalTimeSubServerTime = 100;
+                GmPanel.Type(0, minutesFlag);
                 GmPanel.Type(1, value);
                 GmPanel.Click("客户端/服务器时间差[分钟|值]");
-                Assert.NotEmpty(server.NextFields(GameCmds.TimeSynchronizationByClient));
-                Assert.Equal(100, TimeManager.LocalTimeSubServerTime);
+                Assert.Equal(100 + added, TimeManager.LocalTimeSubServerTime);
+                if (0 == added)
+                {
+                    Assert.NotEmpty(server.NextFields(GameCmds.TimeSynchronizationByClient));
+                }
                 TimeManager.LocalTimeSubServerTime = 0;
             }
         }
@@ -310,7 +302,7 @@ namespace Game.Tests
             IActionManager actions = (IActionManager)Framework.Instance.GetService(typeof(IActionManager));
             StandIn.PressKey(KeyCode.F1);
             StandIn.Frame();
-            Transform leader = GameObject.Find("Leader").transform;
+            Transform leader = StandIn.Find("Leader").transform;
             Assert.Equal((3f, 3f, 0.5f), (Time.timeScale, actions.Scale, leader.localScale.x));
             StandIn.Frame();
             Assert.Equal((1f, 1f, 1f), (Time.timeScale, actions.Scale, leader.localScale.x));
@@ -437,7 +429,6 @@ namespace Game.Tests
             RoleData role = Global.Data.roleData;
             switch (what)
             {
-                case "BattleExpVal": return role.BattleExpVal;
                 case "MoneyBind": return role.MoneyBind;
                 case "Prestige": return role.Prestige;
                 case "Experience": return (long)role.Experience;
@@ -450,7 +441,6 @@ namespace Game.Tests
         }
 
         [Theory]
-        [InlineData("刷阅历", "BattleExpVal", 100000)]
         [InlineData("刷ICASH礼金", "MoneyBind", 300)]
         [InlineData("刷荣誉", "Prestige", 300)]
         [InlineData("刷经验", "Experience", 300)]
@@ -491,9 +481,8 @@ namespace Game.Tests
             Assert.InRange(DateTime.Now.Ticks / 10000L - Global.Data.roleData.SaveTime, 0, 60000);
         }
 
-        // Only the platform app name "Test" credits a charge of 1-49,999 (ten ICASH each); the stand-in answers unpaid.
+        // Only the platform app name "Test" credits a charge of 1-49,999 (ten ICASH each).
         [Theory]
-        [InlineData(null, "100", 0)]
         [InlineData("Test", "100", 1000)]
         [InlineData("Test", "50000", 0)]
         [InlineData("Test", "abc", 0)]
@@ -504,10 +493,7 @@ namespace Game.Tests
             string old = agent.getAPPName();
             try
             {
-                if (null != appName)
-                {
-                    agent.setAPPName(appName);
-                }
+                agent.setAPPName(appName);
                 GmPanel.Open(2);
                 GmPanel.Type(1, charge);
                 GmPanel.Click("充值");

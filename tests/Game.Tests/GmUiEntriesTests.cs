@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameEngine.Object;
 using AldaRix.GameEngine.Sprite;
@@ -93,7 +94,7 @@ namespace Game.Tests
             StandIn.Type(0, damage);
             GmPanel.Click("伤害数字");
             DamageNumberManager.ShowDamageMode = 0;
-            UIDamageCIFNumber number = GameObject.Find("DamageNumbers").GetComponentInChildren<UIDamageCIFNumber>();
+            UIDamageCIFNumber number = StandIn.Find("DamageNumbers").GetComponentInChildren<UIDamageCIFNumber>();
             Assert.Equal(shown, number.GetComponent<UILabel>().text);
             Assert.Equal(new Vector3(x, y, z), number.transform.position);
             for (int i = 0; i < 60; i++)
@@ -188,7 +189,7 @@ namespace Game.Tests
         {
             GmPanel.Open(6);
             GmPanel.Click("根据配表添加其他角色");
-            GSprite clone = System.Array.Find(ObjectsManager.Root.transform.gameObject.GetComponentsInChildren<GSprite>(), s => s.IsCloneRole);
+            GSprite clone = ObjectsManager.Root.transform.gameObject.GetComponentsInChildren<GSprite>().Single(s => s.IsCloneRole);
             Assert.Equal("Clone_1001_" + clone.Occupation, clone.Name);
             Assert.InRange(clone.Occupation, 0, 13);
         }
@@ -203,15 +204,7 @@ namespace Game.Tests
             Global.Data.roleData.MapCode = 1;
             GmPanel.Type(0, typed);
             GmPanel.Click("点击NPC");
-            List<string> added = new List<string>();
-            foreach (GSprite s in ObjectsManager.Root.transform.gameObject.GetComponentsInChildren<GSprite>())
-            {
-                if (GSpriteTypes.NPC == s.SpriteType)
-                {
-                    added.Add(s.Name);
-                }
-            }
-            Assert.Equal(npcs, added);
+            Assert.Equal(npcs, ObjectsManager.Root.transform.gameObject.GetComponentsInChildren<GSprite>().Where(s => GSpriteTypes.NPC == s.SpriteType).Select(s => s.Name));
         }
 
         [Theory]
@@ -222,7 +215,7 @@ namespace Game.Tests
             GmPanel.Open(6);
             GmPanel.Type(field, "12");
             GmPanel.Click(entry);
-            Assert.Equal(parent, GameObject.Find(name).transform.parent.name);
+            Assert.Equal(parent, StandIn.Find(name).transform.parent.name);
         }
 
         [Fact]

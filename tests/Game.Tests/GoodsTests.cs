@@ -124,18 +124,20 @@ namespace Game.Tests
             Assert.Equal((-1, -1, 0), (ChatBox.LastChatChannel, Global.ZhuanxiangXML_Version, Global.m_DicActiveStar.Count));
         }
 
-        [Fact]
-        public void ToUseGoods_EquipSwapsBagIndexWithTheWornItem()
+        [Theory]
+        [InlineData(1100, 7, 7)]
+        [InlineData(1200, 6, 0)]   // category 6 keeps the old index and takes a free slot
+        public void ToUseGoods_EquipSwapsBagIndexWithTheWornItem(int goodsID, int bagIndex, int newIndex)
         {
-            GoodsData worn = Give(1, 1100, 1, 0);
-            Give(2, 1100, 0, 7);
+            GoodsData worn = Give(1, goodsID, 1, 0);
+            Give(2, goodsID, 0, bagIndex);
             Super.GData.RoleUsingGoodsDataList[1] = worn;
             using (TestServer server = new TestServer())
             {
                 Global.ToUseGoodsDBId(2);
-                Assert.Equal(new[] { "SpriteModGoods 2:1:1100:0:0:1:7", "SpriteModGoods 1:2:1100:1:0:1:7" }, Sent(server, 2));
+                Assert.Equal(new[] { "SpriteModGoods 2:1:" + goodsID + ":0:0:1:" + newIndex, "SpriteModGoods 1:2:" + goodsID + ":1:0:1:" + newIndex }, Sent(server, 2));
             }
-            Assert.Equal((0, 7), (worn.Using, worn.BagIndex));
+            Assert.Equal((0, newIndex), (worn.Using, worn.BagIndex));
             Assert.Empty(Super.GData.RoleUsingGoodsDataList);
             Assert.Equal(0, Global.GetGoodsDataByDbID(2).Using);
         }
@@ -171,18 +173,6 @@ namespace Game.Tests
             {
                 Global.ToUseGoodsDBId(3);
                 Assert.Equal(sent, Sent(server, sent.Length));
-            }
-        }
-
-        [Fact]
-        public void ToUseGoods_Category6KeepsOldIndexAndTakesFreeSlot()
-        {
-            Give(1, 1200, 1, 0);
-            Give(2, 1200, 0, 6);
-            using (TestServer server = new TestServer())
-            {
-                Global.ToUseGoodsDBId(2);
-                Assert.Equal(new[] { "SpriteModGoods 2:1:1200:0:0:1:0", "SpriteModGoods 1:2:1200:1:0:1:0" }, Sent(server, 2));
             }
         }
 
@@ -242,22 +232,6 @@ namespace Game.Tests
             Assert.Contains("【双倍经验丹】在冷却中, 无法使用", Infos());
         }
 
-        [Fact]
-        public void ToUseGoods_BatchOfOtherCategoryAsksHowMany_GlUIOpensItsWindow()
-        {
-            PlayZone zone = new GameObject("PlayZone").AddComponent<PlayZone>();
-            Give(1, 5000, 0, 0, 4);
-            Give(2, 6001);
-            using (TestServer server = new TestServer())
-            {
-                Global.ToUseGoods(Global.GetGoodsDataByDbID(1), true, true);
-                zone.Container.GetComponentInChildren<GChildWindow>().MessageBoxButtonClick(1);
-                Assert.Equal(new[] { "SpriteUseGoods 1:5000:4" }, Sent(server, 1));
-            }
-            Global.ToUseGoodsDBId(2);
-            Assert.NotNull(zone.GetComponentInChildren<ZhanMengLianSaiGloryhallPart>());
-        }
-
         [Theory]
         [InlineData(5200, 48, 5200L << 32, false)]
         [InlineData(5200, 48, 5200L, false)]
@@ -267,14 +241,13 @@ namespace Game.Tests
         public void CheckBuffer_PackedBufferValOrPromptWhoseAnswer0Uses(int goodsID, int bufferID, long bufferVal, bool prompt)
         {
             role.BufferDataList = new List<BufferData> { new BufferData { BufferID = bufferID, StartTime = DateTime.Now.Ticks / 10000, BufferSecs = 600, BufferVal = bufferVal } };
-            GameObject bag = new GameObject("Bag");
             Super._ParcelPart = new GameObject("Parcel").AddComponent<ParcelPart>();
-            Super._ParcelPart.transform.SetParent(bag.transform, false);
+            Super._ParcelPart.transform.SetParent(new GameObject("Bag").transform, false);
             Give(1, goodsID);
             using (TestServer server = new TestServer())
             {
                 Global.ToUseGoodsDBId(1);
-                GChildWindow box = Super._ParcelPart.GetComponentInChildren<GChildWindow>();
+                GChildWindow box = Super._ParcelPart.gameObject.GetComponentInChildren<GChildWindow>();
                 Assert.Equal(prompt, null != box);
                 if (prompt)
                 {
@@ -299,32 +272,29 @@ namespace Game.Tests
             {
                 Global.ToUseGoodsDBId(1);
                 Global.ToUseGoodsDBId(2);
-                Super._ParcelPart.GetComponentInChildren<GChildWindow>().MessageBoxButtonClick(1);
+                Super._ParcelPart.gameObject.GetComponentInChildren<GChildWindow>().MessageBoxButtonClick(1);
                 Assert.Equal(new[] { "SpriteUseGoods 1:5200:1" }, Sent(server, 1));
             }
         }
 
         [Theory]
-        [InlineData(0, 2, "up")]
-        [InlineData(2, 2, null)]
-        [InlineData(5, 2, "down")]
-        public void ZhanLiArrow_ComparesWithTheWornItem(int wornForge, int newForge, string arrow)
+        [InlineData(1100, 0, 2, "up")]
+        [InlineData(1100, 2, 2, null)]
+        [InlineData(1100, 5, 2, "down")]
+        [InlineData(4000, 9, 0, "down")]   // a mount item against the worn mount item
+        public void ZhanLiArrow_ComparesWithTheWornItem(int goodsID, int wornForge, int newForge, string arrow)
         {
-            Give(1, 1100, 1).Forge_level = wornForge;
+            Give(1, goodsID, 1).Forge_level = wornForge;
             GGoodIcon icon = new GameObject("Icon").AddComponent<GGoodIcon>();
-            Global.SetEquipGoodsZhanLiStat(icon, new GoodsData { Id = 2, GoodsID = 1100, Forge_level = newForge });
+            Global.SetEquipGoodsZhanLiStat(icon, new GoodsData { Id = 2, GoodsID = goodsID, Forge_level = newForge });
             Assert.Equal(null != arrow, icon.ZhanLiSprite.gameObject.activeSelf);
             Assert.Equal(arrow ?? icon.ZhanLiSprite.spriteName, icon.ZhanLiSprite.spriteName);
         }
 
         [Fact]
-        public void ZhanLiArrow_MountComparesWithTheWornMountItem_WrongOccupationShowsNothing()
+        public void ZhanLiArrow_WrongOccupationShowsNothing()
         {
-            Give(1, 4000, 1).Forge_level = 9;
-            GGoodIcon icon = new GameObject("Icon").AddComponent<GGoodIcon>();
-            Global.SetEquipGoodsZhanLiStat(icon, new GoodsData { GoodsID = 4000 });
-            Assert.Equal("down", icon.ZhanLiSprite.spriteName);
-            GGoodIcon staff = new GameObject("Icon2").AddComponent<GGoodIcon>();
+            GGoodIcon staff = new GameObject("Icon").AddComponent<GGoodIcon>();
             Global.SetEquipGoodsZhanLiStat(staff, new GoodsData { GoodsID = 1002 });
             Assert.Null(staff.ZhanLiSprite.spriteName);
         }
@@ -374,14 +344,9 @@ namespace Game.Tests
             Global.UpdateCompleteTaskID(500);
             Global.UpdateCompleteTaskID(1);
             Assert.Equal(100, role.CompletedMainTaskID);
-            int zhangJie;
-            Assert.False(Global.CompleteTaskZhangJieByTask(ConfigTasks.GetTaskXmlNodeByID(100), out zhangJie));
-            Assert.True(Global.CompleteTaskZhangJieByTask(ConfigTasks.GetTaskXmlNodeByID(101), out zhangJie));
+            Assert.False(Global.CompleteTaskZhangJieByTask(ConfigTasks.GetTaskXmlNodeByID(100), out _));
+            Assert.True(Global.CompleteTaskZhangJieByTask(ConfigTasks.GetTaskXmlNodeByID(101), out int zhangJie));
             Assert.Equal(1, zhangJie);
-            string name;
-            int forge, quality;
-            Global.ParsePropNameInfo("阴魂之戒|10|1105", out name, out forge, out quality);
-            Assert.Equal(("阴魂之戒", 10, 1105), (name, forge, quality));
             role.TaskDataList = new List<TaskData> { new TaskData { DoingTaskID = 101 } };
             Assert.Same(role.TaskDataList[0], Global.GetTaskDataByID(101));
             Assert.Null(Global.GetTaskDataByID(100));

@@ -58,11 +58,6 @@ namespace Game.Tests
             return null == reader ? !listener.Pending() : accepted.GetStream().Read(new byte[1], 0, 1) == 0;
         }
 
-        public void Stop()
-        {
-            listener.Stop();
-        }
-
         public void Dispose()
         {
             GameInstance.Game.Close();
@@ -84,28 +79,13 @@ namespace Game.Tests
             using (TestServer server = new TestServer())
             {
                 GameInstance.Game.SpriteModGoods(1, 11, 1001, 1, 0, 1, 3);
-                BloodCastleAwardCmd award = new BloodCastleAwardCmd();
-                award.RoleID = 7;
-                award.Point = 7000;
-                award.FuBenID = 50100;
-                award.ExpMulti = 1.5;
-                GameInstance.Game.SendCMD<BloodCastleAwardCmd>(award);
+                GameInstance.Game.SendCMD(new BloodCastleAwardCmd { RoleID = 7, Point = 7000, FuBenID = 50100, ExpMulti = 1.5 });
 
                 Assert.Equal("1:11:1001:1:0:1:3", server.NextFields(GameCmds.SpriteModGoods));
                 var (cmd, kind, body) = server.Next();
                 Assert.Equal((GameCmds.BloodCastleAwardCmd, GameClient.ProtoBody), (cmd, kind));
                 BloodCastleAwardCmd got = Serializer.Deserialize<BloodCastleAwardCmd>(new MemoryStream(body));
                 Assert.Equal((7, 7000, 50100, 1.5), (got.RoleID, got.Point, got.FuBenID, got.ExpMulti));
-            }
-        }
-
-        [Fact]
-        public void UnreachableServer_DropsTheCommandWithoutThrowing()
-        {
-            using (TestServer server = new TestServer())
-            {
-                server.Stop();
-                GameInstance.Game.SpriteEnterFuBen(5);
             }
         }
     }

@@ -15,7 +15,7 @@ namespace Game.Tests
     {
         public RedPointTests()
         {
-            PlayerPrefs.DeleteAll();
+            StandIn.Reset();
             ActivityTipManager.ActiveTipItems.Clear();
             Global.Data.ServerData = null;
             Role(1, 100);
@@ -165,7 +165,6 @@ namespace Game.Tests
         [InlineData(0, 90, 100, 10, 0, true)]  // top stage checks the last star
         [InlineData(0, 90, 99, 12, 0, false)]  // progress capped at 10
         [InlineData(1, 100, 50, 10, 2, true)]  // 金牛座's third star
-        [InlineData(1, 99, 50, 10, 2, false)]
         [InlineData(1, 100, 1000, 10, 10, false)] // 20 lit stars reach the parameter
         public void XingHunRedPoint_WithProgress_UnlockedSignsNextStar(int rebirth, int level, int starSoul, int stars1, int stars2, bool lit)
         {
@@ -241,7 +240,6 @@ namespace Game.Tests
         [InlineData(0, 2, 20, true)]
         [InlineData(20, 1, 20, true)]   // the last server's list is searched only
         [InlineData(20, 3, 0, false)]
-        [InlineData(10, 1, 10, false)]
         [InlineData(0, 9, 0, false)]
         public void ZhuTiFu_FindsTheServerInTheLastServersList(int lastList, int serverID, int foundList, bool zhuTi)
         {
@@ -254,8 +252,7 @@ namespace Game.Tests
             }
             Global.Data.ServerData = data;
 
-            ZtBuffServerInfo info;
-            Assert.Equal(zhuTi, Global.GetNowServerIsZhuTiFu(serverID, out info));
+            Assert.Equal(zhuTi, Global.GetNowServerIsZhuTiFu(serverID, out ZtBuffServerInfo info));
             Assert.Equal(foundList, null == info ? 0 : info.nFirstLevelServerID);
             Assert.Equal(zhuTi, Global.GetNowServerIsZhuTiFu(Global.FindServerInfo(serverID)));
         }

@@ -69,8 +69,6 @@ namespace Server.Data
     /// </summary>
     public class ComcfgItem
     {
-        public int ID;
-        public string Name;
         public string Value;
     }
 }

@@ -58,8 +58,6 @@ namespace Server.Data
 
     public class CopyTeamData
     {
-        public int TeamID;
-        public int FuBenID;
     }
 
     public class DJRoomRoleData

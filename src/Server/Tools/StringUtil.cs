@@ -1,3 +1,5 @@
+using System;
+
 namespace Server.Tools
 {
     public static class StringUtil
@@ -7,13 +9,9 @@ namespace Server.Tools
         /// </summary>
         public static string substitute(this string str, params object[] args)
         {
-            if (null == str)
-            {
-                return string.Empty;
-            }
             for (int i = 0; i < args.Length; i++)
             {
-                str = str.Replace("{" + i + "}", null == args[i] ? string.Empty : args[i].ToString());
+                str = str.Replace("{" + i + "}", Convert.ToString(args[i]));
             }
             return str;
         }

@@ -12,10 +12,6 @@ public class HUDText : MonoBehaviour
 
         public float stay;
 
-        public float offsetX;
-
-        public float fontSize;
-
         public float time;
     }
 
@@ -25,8 +21,8 @@ public class HUDText : MonoBehaviour
 
     public void Add(object obj, Color c, float stayDuration, float offsetX = 0f, float fontSize = 0f)
     {
-        list.Add(new Entry { text = obj == null ? string.Empty : obj.ToString(), color = c, stay = stayDuration, offsetX = offsetX, fontSize = fontSize, time = Time.time });
-        while (list.Count > MaxCount && list.Count > 0)
+        list.Add(new Entry { text = obj == null ? string.Empty : obj.ToString(), color = c, stay = stayDuration, time = Time.time });
+        while (list.Count > MaxCount)
         {
             list.RemoveAt(0);
         }

@@ -1,4 +1,3 @@
-using AldaRix.Drawing;
 using AldaRix.GameEngine.Interface;
 using UnityEngine;
 
@@ -21,12 +20,6 @@ namespace AldaRix.GameEngine.Decoration
         public object Tag { get; set; }
 
         public ObjectCanvas Parent { get; set; }
-
-        public int DecorationCode;
-
-        public GDecorationTypes DecorationType;
-
-        public Point Coordinate;
 
         public void Destroy()
         {

@@ -5,7 +5,6 @@ namespace AldaRix.GameEngine.Decoration
     /// </summary>
     public enum GDecorationTypes
     {
-        Once = 0,
         Loop,
     }
 }

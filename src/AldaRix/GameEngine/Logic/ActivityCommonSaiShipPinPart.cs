@@ -4,11 +4,8 @@ namespace AldaRix.GameEngine.Logic
     {
         public DPSelectedItemEventHandler Hander { get { return handler; } set { handler = value; } }
 
-        public SpecialOrnament Ornament;
-
         public void RefreshInf(SpecialOrnament ornament)
         {
-            Ornament = ornament;
             Show("GoodsID", ornament.GoodsID);
         }
 

@@ -4,11 +4,8 @@ namespace AldaRix.GameEngine.Logic
     {
         public DPSelectedItemEventHandler CloseHandler { get { return handler; } set { handler = value; } }
 
-        public ShowHongBaoData HongBao;
-
         public void NotifyInitDataByServerData(ShowHongBaoData data)
         {
-            HongBao = data;
             if (null != data)
             {
                 Show(data.SenderName, data.ZuanShi);

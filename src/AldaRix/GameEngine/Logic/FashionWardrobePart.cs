@@ -4,11 +4,8 @@ namespace AldaRix.GameEngine.Logic
     {
         public DPSelectedItemEventHandler Hander { get { return handler; } set { handler = value; } }
 
-        public byte Type;
-
         public void SetType(byte type)
         {
-            Type = type;
             Show("Type", type);
         }
     }

@@ -4,13 +4,8 @@ namespace AldaRix.GameEngine.Logic
     {
         public DPSelectedItemEventHandler dpsHandlerClose { get { return handler; } set { handler = value; } }
 
-        public int TypeID;
-        public int ZhanLi;
-
         public void GetData(int typeId, int zhanLi)
         {
-            TypeID = typeId;
-            ZhanLi = zhanLi;
             Show("TypeID", typeId, "ZhanLi", zhanLi);
         }
     }

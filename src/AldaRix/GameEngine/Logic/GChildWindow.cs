@@ -12,7 +12,6 @@ namespace AldaRix.GameEngine.Logic
         public bool IsShowModal;
         public bool Modal;
         public ChildWindowModalType ModalType;
-        public string Title;
         public int MessageBoxReturn = -1;
         public Func<object, EventArgs, bool> ChildWindowClose;
         public Func<object, EventArgs, bool> ChildWindowModalBakClick;
@@ -59,14 +58,6 @@ namespace AldaRix.GameEngine.Logic
             if (null == ChildWindowClose || ChildWindowClose(this, EventArgs.Empty))
             {
                 Super.CloseChildWindow(this);
-            }
-        }
-
-        public void ModalBakClick()
-        {
-            if (null != ChildWindowModalBakClick)
-            {
-                ChildWindowModalBakClick(this, EventArgs.Empty);
             }
         }
 

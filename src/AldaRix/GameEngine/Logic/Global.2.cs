@@ -1137,7 +1137,7 @@ namespace AldaRix.GameEngine.Logic {
             return null;
         }
 
-        #region 物品、背包与Buffer (D2)
+        #region 物品、背包与Buffer
         /// <summary>人物装备的类别上限: 0..29 为人物装备, 30..39 为重生装备, 40..45 为坐骑装备</summary>
         public const int RoleEquipMaxValue = 30;
 
@@ -1242,8 +1242,8 @@ namespace AldaRix.GameEngine.Logic {
             if (null == goodVO) {
                 return false;
             }
-            if (!CanUseGoodsByExtraTypeProperty(goodVO.ToType.ToString(), goodVO.ToTypeProperty.ToString())
-                && string.IsNullOrEmpty(goodVO.BaoguoID.ToString())) {
+            if (!CanUseGoodsByExtraTypeProperty(goodVO.ToType.ToString(), goodVO.ToTypeProperty)
+                && string.IsNullOrEmpty(goodVO.BaoguoID)) {
                 if (hint) {
                     GGameInfocs.AddGameInfoMessage(GameInfoTypeIndexes.Error, ShowGameInfoTypes.ErrAndBox, GetLang("未满足使用条件, 无法使用该物品"), 0);
                 }
@@ -1308,7 +1308,7 @@ namespace AldaRix.GameEngine.Logic {
         }
 
         /// <summary>时长型Buffer在 StartTime + BufferSecs 到期; 计数型(isValueBuffer)在 BufferVal 用完时结束</summary>
-        public static bool IsBufferDataOver(BufferData bufferData, long nowTicks = 0L, bool isValueBuffer = false) {
+        public static bool IsBufferDataOver(BufferData bufferData, long nowTicks, bool isValueBuffer) {
             if (isValueBuffer) {
                 return bufferData.BufferVal <= 0;
             }

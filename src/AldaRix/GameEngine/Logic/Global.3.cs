@@ -1331,7 +1331,7 @@ namespace AldaRix.GameEngine.Logic
         }
         #endregion
 
-        #region 配置读取与培养材料 (D2)
+        #region 配置读取与培养材料
         public const int MaxForgeLevel = 15;
         public const int MaxAppendLvl = 50;
         /// <summary>每个星座的星位数, 也是服务器下发进度的上限</summary>
@@ -1385,8 +1385,7 @@ namespace AldaRix.GameEngine.Logic
         }
 
         public static int SafeConvertToInt32(string str) {
-            int result;
-            return int.TryParse(str, out result) ? result : 0;
+            return LibExt.SafeToInt32(str);
         }
 
         /// <summary>红点系统已开放的记录: roleData.SystemOpenValue 的第 type 位</summary>

@@ -178,7 +178,7 @@ namespace AldaRix.GameEngine.Logic
 
         public static int GetXElementAttributeValue(XElement xml, string name)
         {
-            return int.Parse(xml.Attribute(name).Value);
+            return GetXElementAttributeInt(xml, name);
         }
 
         /// <summary>
@@ -396,10 +396,6 @@ namespace AldaRix.GameEngine.Logic
         /// </summary>
         public static GoodsData GetEquipByCategoriy(RoleData roleData, int categoriy)
         {
-            if (null == roleData.GoodsDataList)
-            {
-                return null;
-            }
             return roleData.GoodsDataList.Find(gd => gd.Using > 0 && GetCategoriyByGoodsID(gd.GoodsID) == categoriy);
         }
 
@@ -561,8 +557,7 @@ namespace AldaRix.GameEngine.Logic
 
         private static bool IsMapInParam(string name, int mapCode)
         {
-            string[] maps = ConfigSystemParam.GetSystemParamStringArrayByName(name, ',');
-            return null != maps && Array.IndexOf(maps, mapCode.ToString()) >= 0;
+            return Array.IndexOf(ConfigSystemParam.GetSystemParamStringArrayByName(name, ','), mapCode.ToString()) >= 0;
         }
 
         /// <summary>
@@ -573,7 +568,7 @@ namespace AldaRix.GameEngine.Logic
             MessageBox.ShowBox(GetLang("您在组队副本队伍中, 继续将退出队伍, 是否继续?"), new List<string> { GetLang("确定"), GetLang("取消") }, 1, 0, 0,
                 delegate(int index)
                 {
-                    handler(null, new DPSelectedItemEventArgs { ID = index, MyID = teamID });
+                    handler(null, new DPSelectedItemEventArgs { ID = index });
                 }, null, 0, false, "");
         }
 

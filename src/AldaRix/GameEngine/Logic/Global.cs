@@ -1232,9 +1232,6 @@ namespace AldaRix.GameEngine.Logic
         public static GDecoration GetDecoration(int decorationCode, GDecorationTypes decorationType, Point pos, bool autoRemove, object tag)
         {
             GDecoration dec = new GameObject("Decoration_" + decorationCode).AddComponent<GDecoration>();
-            dec.DecorationCode = decorationCode;
-            dec.DecorationType = decorationType;
-            dec.Coordinate = pos;
             dec.Tag = tag;
             return dec;
         }

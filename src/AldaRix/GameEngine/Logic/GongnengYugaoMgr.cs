@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Linq;
+using AldaRix.GameEngine.Logic.Config;
 using Server.Data;
 
 namespace AldaRix.GameEngine.Logic
@@ -21,11 +22,7 @@ namespace AldaRix.GameEngine.Logic
         {
             if (null == GongNengDict)
             {
-                GongNengDict = new Dictionary<int, XElement>();
-                foreach (XElement x in Global.GetXElementList(Global.GetGameResXml("Config/GongNengYuGao.xml"), "Item"))
-                {
-                    GongNengDict[Global.GetXElementAttributeInt(x, "ID")] = x;
-                }
+                GongNengDict = ConfigManager.LoadIDDict("Config/GongNengYuGao.xml", "Item");
             }
 
             XElement node = null;

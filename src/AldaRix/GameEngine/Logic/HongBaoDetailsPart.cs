@@ -4,11 +4,8 @@ namespace AldaRix.GameEngine.Logic
     {
         public DPSelectedItemEventHandler CloseHandler { get { return handler; } set { handler = value; } }
 
-        public HongBaoDeatilsData Details;
-
         public void NotifyInitDataByServerData(HongBaoDeatilsData data)
         {
-            Details = data;
             if (null != data)
             {
                 Show(data.SenderName, null == data.RecvList ? "" : string.Join(",", data.RecvList));

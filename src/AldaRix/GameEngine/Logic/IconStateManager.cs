@@ -7,7 +7,7 @@ namespace AldaRix.GameEngine.Logic
     {
         public static bool IsOpen(int iconIndex)
         {
-            return 0 != (Global.Data.roleData.SystemOpenValue & (1 << iconIndex));
+            return Global.IsSystemOpen(iconIndex);
         }
     }
 }

@@ -8,11 +8,8 @@ namespace AldaRix.GameEngine.Logic
     {
         public DPSelectedItemEventHandler CloseHandler { get { return handler; } set { handler = value; } }
 
-        public List<KuaFuLueDuoAwardsData> Awards;
-
         public void RefreshDataByServer(List<KuaFuLueDuoAwardsData> awards)
         {
-            Awards = awards;
             Show(string.Join(",", awards.Select(a => a.GoodsID + "x" + a.GoodsNum)));
         }
     }

@@ -41,8 +41,6 @@ namespace AldaRix.GameEngine.Logic
 
     public enum ShenQiPropertyType
     {
-        Attack = 0,
-        Defense,
     }
 
     public class ShowHongBaoData

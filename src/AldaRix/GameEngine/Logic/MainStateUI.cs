@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using AldaRix.GameEngine.Logic.Config;
 
 namespace AldaRix.GameEngine.Logic
 {
@@ -13,11 +14,7 @@ namespace AldaRix.GameEngine.Logic
         {
             if (null == items)
             {
-                items = new Dictionary<int, XElement>();
-                foreach (XElement x in Global.GetXElementList(Global.GetGameResXml("Config/DailyActive.xml"), "Item"))
-                {
-                    items[Global.GetXElementAttributeInt(x, "ID")] = x;
-                }
+                items = ConfigManager.LoadIDDict("Config/DailyActive.xml", "Item");
             }
             XElement item = null;
             items.TryGetValue(id, out item);

@@ -6,11 +6,8 @@ namespace AldaRix.GameEngine.Logic
     {
         public DPSelectedItemEventHandler CloseHandler { get { return handler; } set { handler = value; } }
 
-        public CoupleArenaPkResultData Result;
-
         public void DisposeServerData(CoupleArenaPkResultData result)
         {
-            Result = result;
             Show(result.EnemyName, "Result", result.Result);
         }
     }

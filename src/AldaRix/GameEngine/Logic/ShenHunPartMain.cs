@@ -6,11 +6,8 @@ namespace AldaRix.GameEngine.Logic
     {
         public DPSelectedItemEventHandler CloseHandler { get { return handler; } set { handler = value; } }
 
-        public ShenHunType State;
-
         public void SetState(ShenHunType state)
         {
-            State = state;
             Show(state);
         }
     }

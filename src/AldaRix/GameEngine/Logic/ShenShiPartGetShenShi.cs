@@ -4,11 +4,8 @@ namespace AldaRix.GameEngine.Logic
     {
         public DPSelectedItemEventHandler CloseHandler { get { return handler; } set { handler = value; } }
 
-        public string GoodsID;
-
         public void SetServerData(string goodid)
         {
-            GoodsID = goodid;
             Show("GoodsID", goodid);
         }
 

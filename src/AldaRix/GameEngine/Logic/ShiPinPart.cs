@@ -4,11 +4,8 @@ namespace AldaRix.GameEngine.Logic
     {
         public DPSelectedItemEventHandler Hander { get { return handler; } set { handler = value; } }
 
-        public int Page;
-
         public void ShowPage(int page)
         {
-            Page = page;
             Show("Page", page);
         }
     }

@@ -16,7 +16,6 @@ namespace AldaRix.GameEngine.Logic
 
         public static void InitChildWindow(GChildWindow window, string title)
         {
-            window.Title = title;
             window.name = title;
         }
 
@@ -32,13 +31,12 @@ namespace AldaRix.GameEngine.Logic
 
         public static void CloseChildWindow(UIElementCollection children, GChildWindow window)
         {
-            children.Remove(window, false);
             CloseChildWindow(window);
         }
 
         public static void CloseChildWindow(SpriteSL parent, GChildWindow window)
         {
-            CloseChildWindow(parent.Children, window);
+            CloseChildWindow(window);
         }
 
         public static GChildWindow ShowMessageBox(SpriteSL container, int buttonCount, string title, string text, int x, int y, int width, int height, double opacity, Vector3 offset)
@@ -59,12 +57,19 @@ namespace AldaRix.GameEngine.Logic
 
         public static void CloseMessageBox(SpriteSL container, GChildWindow box)
         {
-            CloseChildWindow(container, box);
+            CloseChildWindow(box);
         }
 
+        private static UILabel mainText;
+
+        /// <summary>The main hint line: one label whose text the latest hint replaces.</summary>
         public static void HintMainText(string text, int fontSize, int seconds)
         {
-            GGameInfocs.AddLabel("HintMainText", text);
+            if (!mainText)
+            {
+                mainText = GGameInfocs.AddLabel("HintMainText", text);
+            }
+            mainText.text = text;
         }
 
         /// <summary>Teleporting needs a real map and is refused inside a cross-server map.</summary>

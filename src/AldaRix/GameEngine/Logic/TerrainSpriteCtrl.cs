@@ -19,8 +19,6 @@ namespace AldaRix.GameEngine.Logic
         {
             public bool IsOpen;
 
-            public int Mode;
-
             private GameObject overlay;
 
             public void Open(int cellThickness, int mode)
@@ -28,7 +26,6 @@ namespace AldaRix.GameEngine.Logic
                 overlay = new GameObject("TerrainOverlay");
                 overlay.transform.SetParent(ObjectsManager.Root.transform, false);
                 overlay.transform.localScale = new Vector3(cellThickness, 1f, cellThickness);
-                Mode = mode;
                 IsOpen = true;
             }
 

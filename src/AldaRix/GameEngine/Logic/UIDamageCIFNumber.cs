@@ -14,16 +14,10 @@ namespace AldaRix.GameEngine.Logic
 
         public int EnhanceMiss;
 
-        public int SkillID;
-
-        public int Customer;
-
         private float endTime = float.MaxValue;
 
         public void Damage(int skillID, int customer)
         {
-            SkillID = skillID;
-            Customer = customer;
             UILabel label = gameObject.AddComponent<UILabel>();
             label.text = EnhanceMiss > 0 ? "Miss" : Value.ToString();
             label.color = DamageType.Player == Type ? Color.red : Color.white;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace AldaRix.GameEngine.Logic
 {
     /// <summary>
-    /// The managed windows; adding one may hide the others.
+    /// The managed windows.
     /// </summary>
     public static class WindowManage
     {
@@ -12,13 +12,6 @@ namespace AldaRix.GameEngine.Logic
         public static void AddWindows(GChildWindow window, bool hideOthers)
         {
             Windows.RemoveAll(w => !w);
-            if (hideOthers)
-            {
-                foreach (GChildWindow w in Windows)
-                {
-                    w.Visibility = false;
-                }
-            }
             Windows.Add(window);
         }
     }

@@ -4,11 +4,8 @@ namespace AldaRix.GameEngine.Logic
     {
         public DPSelectedItemEventHandler CloseHandler { get { return handler; } set { handler = value; } }
 
-        public bool IsFirstOpen;
-
         public void SetIsFirstOpenHongBaoWindow(bool isFirstOpen)
         {
-            IsFirstOpen = isFirstOpen;
             Show("IsFirstOpen", isFirstOpen);
         }
     }

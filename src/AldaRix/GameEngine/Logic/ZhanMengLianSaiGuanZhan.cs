@@ -6,13 +6,8 @@ namespace AldaRix.GameEngine.Logic
     {
         public DPSelectedItemEventHandler CloseHandler { get { return handler; } set { handler = value; } }
 
-        public BangHuiMatchMainInfo MatchInfo;
-        public bool IsLastRound;
-
         public void InitData(BangHuiMatchMainInfo matchInfo, bool isLastRound)
         {
-            MatchInfo = matchInfo;
-            IsLastRound = isLastRound;
             Show(matchInfo.BHName1, matchInfo.BHName2, "Round", matchInfo.Round, "IsLastRound", isLastRound);
         }
     }

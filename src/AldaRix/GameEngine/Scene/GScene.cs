@@ -57,10 +57,6 @@ namespace AldaRix.GameEngine.Scene
         /// </summary>
         public void SetGuangMuState(int guangMuID, int state, bool force, int mapCode)
         {
-            if (!force && GuangMuStates.ContainsKey(guangMuID) && GuangMuStates[guangMuID] == state)
-            {
-                return;
-            }
             GuangMuStates[guangMuID] = state;
         }
 

@@ -28,15 +28,12 @@ namespace AldaRix.GameEngine.SilverLight
         /// </summary>
         public int Index { get; set; }
 
-        public bool IsRunning { get; private set; }
-
         /// <summary>
         /// 登记并开始运行
         /// </summary>
         public void Binding()
         {
             storyBoards[Key] = this;
-            IsRunning = true;
         }
 
         public static StoryBoard FindStoryBoard(string key)
@@ -53,11 +50,6 @@ namespace AldaRix.GameEngine.SilverLight
 
         public static void RemoveStoryBoard(string key)
         {
-            StoryBoard storyBoard = FindStoryBoard(key);
-            if (null == storyBoard)
-                return;
-
-            storyBoard.IsRunning = false;
             storyBoards.Remove(key);
         }
 

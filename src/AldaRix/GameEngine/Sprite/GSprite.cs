@@ -73,8 +73,6 @@ namespace AldaRix.GameEngine.Sprite
         /// </summary>
         public string ActionName { get; private set; }
 
-        public WrapMode ActionWrapMode { get; private set; }
-
         public GActions Action
         {
             get { return action; }
@@ -83,7 +81,6 @@ namespace AldaRix.GameEngine.Sprite
                 action = value;
                 WrapMode wrapMode;
                 ActionName = Global.GetActionName(this, value, InSafeRegion, out wrapMode);
-                ActionWrapMode = wrapMode;
             }
         }
 

@@ -14,7 +14,7 @@ namespace AldaRix.GameFramework.Common
     {
         private static readonly Dictionary<SqlCommandIndex, string> SqlCommands = new Dictionary<SqlCommandIndex, string>
         {
-            { SqlCommandIndex.GetComCfgItem, "SELECT ID, Name, Value FROM ComCfg WHERE ID = @value" },
+            { SqlCommandIndex.GetComCfgItem, "SELECT Value FROM ComCfg WHERE ID = @value" },
         };
 
         private SqliteConnection connection;
@@ -47,7 +47,7 @@ namespace AldaRix.GameFramework.Common
         }
 
         /// <summary>
-        /// 执行查询, 参数 @value; 每行按列名填入 T 的同名字段或属性
+        /// 执行查询, 参数 @value; 每行按列名填入 T 的同名字段
         /// </summary>
         public List<T> Query<T>(string sql, object value) where T : new()
         {
@@ -75,16 +75,7 @@ namespace AldaRix.GameFramework.Common
         private static void SetMember(object row, string name, object value)
         {
             FieldInfo field = row.GetType().GetField(name);
-            if (null != field)
-            {
-                field.SetValue(row, Convert.ChangeType(value, field.FieldType));
-                return;
-            }
-            PropertyInfo property = row.GetType().GetProperty(name);
-            if (null != property)
-            {
-                property.SetValue(row, Convert.ChangeType(value, property.PropertyType));
-            }
+            field.SetValue(row, Convert.ChangeType(value, field.FieldType));
         }
     }
 }

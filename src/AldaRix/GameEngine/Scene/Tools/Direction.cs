@@ -1,18 +1,11 @@
 namespace AldaRix.GameEngine.Scene.Tools
 {
     /// <summary>
-    /// 精灵的八个朝向, 从下开始顺时针
+    /// 精灵的朝向
     /// </summary>
     public enum Direction
     {
         Down = 0,
-        LeftDown = 1,
-        Left = 2,
-        LeftUp = 3,
-        Up = 4,
-        RightUp = 5,
-        Right = 6,
-        RightDown = 7,
     }
 
     public static class DirectionExt
