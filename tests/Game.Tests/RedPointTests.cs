@@ -16,7 +16,7 @@ namespace Game.Tests
         public RedPointTests()
         {
             StandIn.Reset();
-            ActivityTipManager.ActiveTipItems.Clear();
+            new GameObject("PlayZone").AddComponent<PlayZone>();
             Global.Data.ServerData = null;
             Role(1, 100);
         }
@@ -50,12 +50,34 @@ namespace Game.Tests
             return equip;
         }
 
+        private static GameObject Marker(Tip tip)
+        {
+            return Super.GData.GlobalPlayZone.Root.transform.Find("ActivityTip_" + (int)tip).gameObject;
+        }
+
         // The marker starts the other way, so the call must light or clear it.
         private static void AssertMarker(Tip tip, bool lit, Action show)
         {
             ActivityTipManager.SetActivityTipItemActive((int)tip, !lit);
             show();
-            Assert.Equal(lit, ActivityTipManager.ActiveTipItems.Contains((int)tip));
+            Assert.Equal(lit, Marker(tip).activeSelf);
+        }
+
+        // The first call makes the red dot under the UI root; later calls switch that same object.
+        [Fact]
+        public void TipItem_IsOneObjectUnderTheUiRoot_SwitchedByTheRule()
+        {
+            Global.ShowChiBangRedPoint();
+            GameObject marker = Marker(Tip.RandomAwardsRed3);
+            Assert.False(marker.activeSelf);
+
+            Global.Data.roleData.MyWingData = new WingData { WingID = 1 };
+            Bag(2016, 3);
+            Global.ShowChiBangRedPoint();
+
+            Assert.Same(marker, Marker(Tip.RandomAwardsRed3));
+            Assert.True(marker.activeSelf);
+            Assert.Single(Super.GData.GlobalPlayZone.Root.gameObject.GetComponentsInChildren<Transform>(true), t => t.name == marker.name);
         }
 
         private static readonly Dictionary<RedPointType, (Action save, Func<int> get)> Times = new Dictionary<RedPointType, (Action, Func<int>)>
@@ -220,6 +242,18 @@ namespace Game.Tests
             role.YinLiang = gold;
 
             AssertMarker(Tip.RandomAwardsRed2, lit, Global.ShowSkillRedPoint);
+        }
+
+        // Occupation 0's base skills are 100 and 101; only 101 is learned (level 1: ShuLianDu 10, NeedJinBi 500).
+        [Fact]
+        public void SkillRedPoint_UnlearnedFirstBaseSkill_ChecksTheLearnedOne()
+        {
+            RoleData role = Global.Data.roleData;
+            role.SkillDataList = new List<SkillData> { new SkillData { SkillID = 101, SkillLevel = 1, UsedNum = 0 } };
+            role.RoleCommonUseIntPamams = new List<int> { 0, 0, 2 };
+            role.YinLiang = 500;
+
+            AssertMarker(Tip.RandomAwardsRed2, true, Global.ShowSkillRedPoint);
         }
 
         private static FistLevelServerListData FirstLevel(int id, params int[] serverIDs)

@@ -1,9 +1,9 @@
-using System.Collections.Generic;
+using UnityEngine;
 
 namespace AldaRix.GameEngine.Logic
 {
     /// <summary>
-    /// 活动提示(红点)标记: which tip markers are lit.
+    /// 活动提示(红点): each tip item is a red dot object under the UI root, lit or cleared.
     /// </summary>
     public static class ActivityTipManager
     {
@@ -17,18 +17,16 @@ namespace AldaRix.GameEngine.Logic
             RandomAwardsRed4 = 6,
         }
 
-        public static HashSet<int> ActiveTipItems = new HashSet<int>();
-
         public static void SetActivityTipItemActive(int tipID, bool active)
         {
-            if (active)
+            Transform root = Super.GData.GlobalPlayZone.Root.transform;
+            Transform tip = root.Find("ActivityTip_" + tipID);
+            if (null == tip)
             {
-                ActiveTipItems.Add(tipID);
+                tip = new GameObject("ActivityTip_" + tipID).transform;
+                tip.SetParent(root, false);
             }
-            else
-            {
-                ActiveTipItems.Remove(tipID);
-            }
+            tip.gameObject.SetActive(active);
         }
     }
 }

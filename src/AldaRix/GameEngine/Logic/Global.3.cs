@@ -1188,10 +1188,6 @@ namespace AldaRix.GameEngine.Logic
 				return false;
 			}
 			
-			// skillLevel is not read anywhere below. It is read only from the first entry, which
-			// may be null if GetSkillDataByID returned null for that skill.
-			int skillLevel = lstskilldata[0].SkillLevel;
-			
 			int iCanDo = 0;
 			for (int i = 0; i < lstskilldata.Count; i++)
 			{
