@@ -69,6 +69,10 @@ namespace Game.Tests
         [InlineData(GSpriteTypes.Monster, GActions.Stand, true, GActions.Run)]
         [InlineData(GSpriteTypes.Monster, GActions.PreAttack, true, GActions.Run)]
         [InlineData(GSpriteTypes.Monster, GActions.Run, false, GActions.Stand)]
+        [InlineData(GSpriteTypes.Monster, GActions.Walk, false, GActions.Stand)]
+        [InlineData(GSpriteTypes.Monster, GActions.Run, true, GActions.Run)]
+        [InlineData(GSpriteTypes.Monster, GActions.Death, false, GActions.Death)]  // any other action is left as it is
+        [InlineData(GSpriteTypes.Monster, GActions.Attack, true, GActions.Attack)]
         [InlineData(GSpriteTypes.NPC, GActions.Stand, true, GActions.Stand)]
         public void CheckSpirteActionsFollowsTheMoveStoryboard(GSpriteTypes type, GActions action, bool moving, GActions expected)
         {

@@ -259,6 +259,28 @@ namespace Game.Tests
             MyTmpTimer.ContinueSystemTime();
         }
 
+        // A buffer from 12:00 to 13:00 today and goods 5000's 5 s cooldown follow the frozen game clock.
+        [Fact]
+        public void SetTime_MovesBufferExpiryAndGoodsCooldown()
+        {
+            GmPanel.Open();
+            Global.GoodsUsedTicksDict.Clear();
+            BufferData buffer = new BufferData { BufferID = 1, StartTime = DateTime.Now.Date.AddHours(12).Ticks / 10000, BufferSecs = 3600 };
+            TestGUIData.ClientHour = "12";
+            TestGUIData.ClientMinute = "59";
+            GmPanel.Click("设置时间");
+            Assert.False(Global.IsBufferDataOver(buffer, 0L, false));
+            Assert.False(Global.GoodsCoolDown(5000));
+            Assert.True(Global.GoodsCoolDown(5000));
+
+            TestGUIData.ClientHour = "13";
+            TestGUIData.ClientMinute = "1";
+            GmPanel.Click("设置时间");
+            Assert.True(Global.IsBufferDataOver(buffer, 0L, false));
+            Assert.False(Global.GoodsCoolDown(5000));
+            MyTmpTimer.ContinueSystemTime();
+        }
+
         // An empty value or "0" asks the server for a sync instead of adding an offset.
         [Theory]
         [InlineData("1", "5", 3000000000L)]

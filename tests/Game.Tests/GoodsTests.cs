@@ -272,7 +272,10 @@ namespace Game.Tests
             {
                 Global.ToUseGoodsDBId(1);
                 Global.ToUseGoodsDBId(2);
-                Super._ParcelPart.gameObject.GetComponentInChildren<GChildWindow>().MessageBoxButtonClick(1);
+                GChildWindow box = Super._ParcelPart.gameObject.GetComponentInChildren<GChildWindow>();
+                Assert.Equal(new[] { "确定", "取消" }, Array.ConvertAll(box.gameObject.GetComponentsInChildren<UILabel>(), l => l.text)[1..]);
+                box.MessageBoxButtonClick(1);
+                Assert.False(box);
                 Assert.Equal(new[] { "SpriteUseGoods 1:5200:1" }, Sent(server, 1));
             }
         }

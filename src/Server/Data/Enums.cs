@@ -6,8 +6,8 @@ namespace Server.Data
     public enum GActions
     {
         Stand = 0,
-        Walk,
-        Run,
+        Walk = -1,
+        Run = 2,
         Attack,
         Injured,
         Death,

@@ -1313,7 +1313,7 @@ namespace AldaRix.GameEngine.Logic {
                 return bufferData.BufferVal <= 0;
             }
             if (nowTicks <= 0) {
-                nowTicks = DateTime.Now.Ticks / 10000;
+                nowTicks = MyTmpTimer.ServerTime.Ticks / 10000;
             }
             return bufferData.StartTime + bufferData.BufferSecs * 1000L <= nowTicks;
         }
@@ -1336,7 +1336,7 @@ namespace AldaRix.GameEngine.Logic {
             if (null == goodVO || goodVO.CoolDown <= 0) {
                 return false;
             }
-            long now = DateTime.Now.Ticks / 10000;
+            long now = MyTmpTimer.ServerTime.Ticks / 10000;
             long usedTicks = 0;
             if (GoodsUsedTicksDict.TryGetValue(goodsID, out usedTicks) && now - usedTicks < goodVO.CoolDown * 1000L) {
                 return true;

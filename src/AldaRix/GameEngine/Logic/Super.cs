@@ -39,16 +39,18 @@ namespace AldaRix.GameEngine.Logic
             CloseChildWindow(window);
         }
 
-        public static GChildWindow ShowMessageBox(SpriteSL container, int buttonCount, string title, string text, int x, int y, int width, int height, double opacity, Vector3 offset)
+        /// <summary>A message box with 确定 (answer 0), and 取消 (answer 1) when messageBoxType is 1.</summary>
+        public static GChildWindow ShowMessageBox(SpriteSL container, int messageBoxType, string title, string text, int x, int y, int width, int height, double opacity, Vector3 offset)
         {
             GChildWindow box = U3DUtils.NEW<GChildWindow>();
             box.IsShowModal = true;
             box.ModalType = ChildWindowModalType.Translucent;
             InitChildWindow(box, title);
             box.Body.Add(GGameInfocs.NewLabel("Text", text));
-            for (int i = 0; i < buttonCount; i++)
+            box.Body.Add(GGameInfocs.NewLabel("Button0", Global.GetLang("确定")));
+            if (1 == messageBoxType)
             {
-                box.Body.Add(GGameInfocs.NewLabel("Button" + i, 0 == i ? Global.GetLang("确定") : Global.GetLang("取消")));
+                box.Body.Add(GGameInfocs.NewLabel("Button1", Global.GetLang("取消")));
             }
             container.Children.Add(box);
             box.transform.localPosition = new Vector3(x, y, 0) + offset;
