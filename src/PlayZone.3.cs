@@ -1738,7 +1738,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
     }
 
     /// <summary>
-    /// F1 翻页; 翻过最后一页回到第 0 页, 关闭面板
+    /// F1 翻页; 翻过最后一页回到第 0 页, 关闭面板. 刷出的掉落物品({ID, 物品ID, 0})落在主角身边
     /// </summary>
     private void Update()
     {
@@ -1749,6 +1749,16 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
             {
                 off();
             }
+        }
+        if (null != loadLoot)
+        {
+            for (int i = 0; i < loadLoot.Count; i++)
+            {
+                GameObject drop = new GameObject("Loot_" + loadLoot[i][0] + "_" + loadLoot[i][1]);
+                drop.transform.SetParent(AldaRix.GameEngine.Object.ObjectsManager.Root.transform, false);
+                drop.transform.position = sprite.transform.position + new Vector3(i + 1, 0f, 0f);
+            }
+            loadLoot = null;
         }
     }
 
@@ -1804,10 +1814,11 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
     {
         string from = UnityEngine.Application.dataPath + "/GameRes/Config";
         string to = UnityEngine.Application.persistentDataPath + "/GameRes/Config";
-        Directory.CreateDirectory(to);
-        foreach (string file in Directory.GetFiles(from, "*.xml"))
+        foreach (string file in Directory.GetFiles(from, "*.xml", SearchOption.AllDirectories))
         {
-            File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
+            string target = Path.Combine(to, Path.GetRelativePath(from, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.Copy(file, target, true);
         }
     }
 

@@ -88,12 +88,13 @@ internal static class Program
         }
     }
 
-    // One line per object: name, its components, "(inactive)" where switched off; children indented.
+    // One line per object: name, its components, a label's text, "(inactive)" where switched off; children indented.
     private static void Tree(Transform t, int depth)
     {
         string[] names = Array.ConvertAll(t.gameObject.GetComponents<Component>(), c => c.GetType().Name);
         string components = string.Join(", ", names, 1, names.Length - 1);
-        Console.WriteLine(new string(' ', depth * 2) + t.name + (components.Length > 0 ? " [" + components + "]" : string.Empty) + (t.gameObject.activeSelf ? string.Empty : " (inactive)"));
+        UILabel label = t.gameObject.GetComponent<UILabel>();
+        Console.WriteLine(new string(' ', depth * 2) + t.name + (components.Length > 0 ? " [" + components + "]" : string.Empty) + (null != label ? " \"" + label.text + "\"" : string.Empty) + (t.gameObject.activeSelf ? string.Empty : " (inactive)"));
         for (int i = 0; i < t.childCount; i++)
         {
             Tree(t.GetChild(i), depth + 1);

@@ -162,18 +162,28 @@ namespace Game.Tests
             MUDebug.IsOpenDebug = false;
         }
 
+        // The click sets two random loots; the next frame drops them beside the leader and clears the list.
         [Fact]
-        public void DropLoot_SetsTwoRandomLoots()
+        public void DropLoot_DropsTwoRandomLootsNextFrame()
         {
             PlayZone.loadLoot = null;
             GmPanel.Open();
             GmPanel.Click("刷掉落物品");
-            Assert.Equal(2, PlayZone.loadLoot.Count);
-            Assert.All(PlayZone.loadLoot, loot =>
+            List<int[]> loots = PlayZone.loadLoot;
+            Assert.Equal(2, loots.Count);
+            Assert.All(loots, loot =>
             {
                 Assert.InRange(loot[0], 0, 99999);
                 Assert.InRange(loot[1], 29020001, 29020003);
                 Assert.Equal(0, loot[2]);
+            });
+            StandIn.Frame();
+            Assert.Null(PlayZone.loadLoot);
+            Assert.All(loots, loot =>
+            {
+                Transform drop = AldaRix.GameEngine.Object.ObjectsManager.Root.transform.Find("Loot_" + loot[0] + "_" + loot[1]);
+                Vector3 offset = drop.position - GmPanel.Player.transform.position;
+                Assert.InRange(offset.x * offset.x + offset.y * offset.y + offset.z * offset.z, 0.25f, 9f);
             });
         }
 
@@ -394,27 +404,30 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void GameRes_ExtractsConfigXml()
+        public void GameRes_ExtractsEveryConfigXml_SubfoldersKept()
         {
-            string file = Application.persistentDataPath + "/GameRes/Config/ExtPropIndexes.xml";
-            if (File.Exists(file))
+            string from = Application.dataPath + "/GameRes/Config";
+            string to = Application.persistentDataPath + "/GameRes/Config";
+            if (Directory.Exists(to))
             {
-                File.Delete(file);
+                Directory.Delete(to, true);
             }
             GmPanel.Open(2);
             GmPanel.Click("生成GameRes资源");
-            Assert.True(File.Exists(file));
+            string[] files = Directory.GetFiles(from, "*.xml", SearchOption.AllDirectories);
+            Assert.Contains(files, f => f.EndsWith("Magic_0.xml"));
+            Assert.All(files, f => Assert.True(File.Exists(to + f.Substring(from.Length))));
         }
 
         [Fact]
-        public void FpsCounter_ToggledOnMainCamera()
+        public void FpsCounter_FirstClickShows_SecondHides()
         {
             GmPanel.Open(2);
-            FPSCounter fps = Global.MainCamera.GetComponent<FPSCounter>();
             GmPanel.Click("显示隐藏-FPSCounter");
-            Assert.False(fps.enabled);
+            StandIn.Frame();
+            Assert.Contains(StandIn.Drawn, line => line.StartsWith("FPS: "));
             GmPanel.Click("显示隐藏-FPSCounter");
-            Assert.True(fps.enabled);
+            Assert.DoesNotContain(StandIn.Drawn, line => line.StartsWith("FPS: "));
         }
 
         // Exchanges pay ICASH (Money1) at the cache DB's rate: 10000 silver or copper, or 10 diamonds, per ICASH.

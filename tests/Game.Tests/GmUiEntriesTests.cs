@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using AldaRix.GameEngine.Interface;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameEngine.Object;
 using AldaRix.GameEngine.Sprite;
@@ -229,17 +230,26 @@ namespace Game.Tests
             Assert.Empty(Global.Data.roleData.TaskDataList);
         }
 
-        [Theory]
-        [InlineData("2", 0)]
-        [InlineData("-1", 1)]
-        public void GuangMu_SetsOneOrAll_NegativeIdAll(string id, int state1)
+        // Each light screen is a scene object carrying its state, shown for a non-zero state; a negative id sets them all.
+        [Fact]
+        public void GuangMu_SetsOneOrAll_NegativeIdAll()
         {
             GmPanel.Open(6);
-            Global.Data.GameScene.GuangMuStates = new Dictionary<int, int> { { 1, 0 }, { 2, 0 } };
-            StandIn.Type(3, id);
-            GmPanel.Type(4, "1");
+            foreach (string[] set in new[] { new[] { "5", "1" }, new[] { "7", "2" }, new[] { "5", "0" } })
+            {
+                StandIn.Type(3, set[0]);
+                GmPanel.Type(4, set[1]);
+                GmPanel.Click("设置光幕");
+            }
+            IObject five = ObjectsManager.FindObject("GuangMu_5");
+            IObject seven = ObjectsManager.FindObject("GuangMu_7");
+            Assert.Equal(new object[] { 0, false, 2, true }, new object[] { five.Tag, five.gameObject.activeSelf, seven.Tag, seven.gameObject.activeSelf });
+
+            StandIn.Type(3, "-1");
+            GmPanel.Type(4, "3");
             GmPanel.Click("设置光幕");
-            Assert.Equal(new Dictionary<int, int> { { 1, state1 }, { 2, 1 } }, Global.Data.GameScene.GuangMuStates);
+            Assert.Equal(new object[] { 3, true, 3, true }, new object[] { five.Tag, five.gameObject.activeSelf, seven.Tag, seven.gameObject.activeSelf });
+            Assert.Equal(2, ObjectsManager.Root.Children.Count(o => o.Name.StartsWith("GuangMu_")));
         }
 
         [Fact]

@@ -35,7 +35,7 @@ namespace AldaRix.GameEngine.Logic
         }
 
         /// <summary>
-        /// 主摄像机(带帧率显示), 第一次用到时创建
+        /// 主摄像机(帧率显示先关着), 第一次用到时创建
         /// </summary>
         public static GameObject MainCamera
         {
@@ -44,7 +44,7 @@ namespace AldaRix.GameEngine.Logic
                 if (null == mainCamera)
                 {
                     mainCamera = new GameObject("Main Camera");
-                    mainCamera.AddComponent<FPSCounter>();
+                    mainCamera.AddComponent<FPSCounter>().enabled = false;
                 }
                 return mainCamera;
             }

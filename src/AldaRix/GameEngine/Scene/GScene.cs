@@ -1,6 +1,8 @@
-using System.Collections.Generic;
 using AldaRix.Drawing;
+using AldaRix.GameEngine.Decoration;
+using AldaRix.GameEngine.Interface;
 using AldaRix.GameEngine.Logic;
+using AldaRix.GameEngine.Object;
 
 namespace AldaRix.GameEngine.Scene
 {
@@ -16,7 +18,6 @@ namespace AldaRix.GameEngine.Scene
         public Point AutoFindTarget;
         public int AutoFindRange;
         public ExtActionTypes AutoFindAction;
-        public Dictionary<int, int> GuangMuStates = new Dictionary<int, int>();
 
         public int GetMapCode()
         {
@@ -53,18 +54,29 @@ namespace AldaRix.GameEngine.Scene
         }
 
         /// <summary>
-        /// 设置光幕状态
+        /// 设置光幕状态: 光幕是场景对象 GuangMu_ID(Tag 为状态), 状态非0时显示
         /// </summary>
         public void SetGuangMuState(int guangMuID, int state, bool force, int mapCode)
         {
-            GuangMuStates[guangMuID] = state;
+            IObject guangMu = ObjectsManager.FindObject("GuangMu_" + guangMuID);
+            if (null == guangMu)
+            {
+                guangMu = U3DUtils.NEW<GDecoration>("GuangMu_" + guangMuID);
+                ObjectsManager.Add(guangMu);
+            }
+            guangMu.Tag = state;
+            guangMu.gameObject.SetActive(0 != state);
         }
 
         public void SetGuangMuStateAll(int state)
         {
-            foreach (int id in new List<int>(GuangMuStates.Keys))
+            foreach (IObject obj in ObjectsManager.Root.Children)
             {
-                GuangMuStates[id] = state;
+                if (obj.Name.StartsWith("GuangMu_"))
+                {
+                    obj.Tag = state;
+                    obj.gameObject.SetActive(0 != state);
+                }
             }
         }
     }
