@@ -180,8 +180,8 @@ namespace Game.Tests
         [InlineData(0, 300, 100, "Normal:300", GActions.Stand, true)]
         [InlineData(10, 0, 100, "Miss:魔法免疫", GActions.Stand, true)]
         [InlineData(0, -1, 100, "", GActions.Stand, true)]
-        [InlineData(0, 28, -5, "", GActions.Death, true)]
-        [InlineData(0, 29, -5, "Normal:29", GActions.Death, false)]
+        [InlineData(0, 28, -5, "", GActions.Death, false)]
+        [InlineData(0, 29, -5, "Normal:29", GActions.Death, true)]
         public void HitsOnTheLocalPlayerShowTheAmountAndMayKill(int burst, double injure, double life, string text, GActions action, bool bodyShown)
         {
             GSprite self = NewSprite("me", 1, GSpriteTypes.Leader);

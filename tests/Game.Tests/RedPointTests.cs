@@ -138,10 +138,11 @@ namespace Game.Tests
 
         [Theory]
         [InlineData(1, 1, 2000, true)]
-        [InlineData(1, 0, 2000, false)]   // no bound stack
-        [InlineData(0, 1, 2000, false)]   // no unbound stack
+        [InlineData(1, 0, 2000, true)]    // no bound stack
+        [InlineData(0, 1, 2000, true)]    // no unbound stack
+        [InlineData(0, 0, 2000, false)]
         [InlineData(1, 1, 1999, false)]
-        public void ZhuiJiaRedPoint_NeedsBoundAndUnboundStacksAndGold(int unbound, int bound, int gold, bool lit)
+        public void ZhuiJiaRedPoint_NeedsEitherStackToMeetTheNeedAndGold(int unbound, int bound, int gold, bool lit)
         {
             Equip();
             Bag(1020, unbound);

@@ -456,8 +456,8 @@ namespace AldaRix.GameEngine.Logic
             var suitid = GetEquipGoodsSuitID(data.GoodsID);
 
             // Two stacks of the append material are looked up, one unbound and one bound. If
-            // either stack is missing, the method returns false before the other can count.
-            GoodsData goodsdata = GetIsBindGoodsDataByID(goodsid, false);
+            // either stack is missing, the other one stands in for it, so either total can count.
+            GoodsData goodsdata = GetIsBindGoodsDataByID(goodsid, false) ?? GetIsBindGoodsDataByID(goodsid, true);
             if (null == goodsdata)
             {
                 return false;
@@ -477,7 +477,7 @@ namespace AldaRix.GameEngine.Logic
             bool bCanDoNotBind = reinumallnotbind >= needgoodsnum;
 
 
-            goodsdata = GetIsBindGoodsDataByID(goodsid, true);
+            goodsdata = GetIsBindGoodsDataByID(goodsid, true) ?? goodsdata;
             if (null == goodsdata)
             {
                 return false;

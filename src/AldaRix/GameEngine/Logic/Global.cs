@@ -455,8 +455,8 @@ namespace AldaRix.GameEngine.Logic
             // Unlike the other overload, this one does not clamp VLife to 0 or clear a lock.
             if (self.VLife <= 0)
             {
-                // Only amount 29 sends the local player through ExternalDeath.
-                if (injure != 29)
+                // Amount 28 marks a death handled by ExternalDeath, as in the other overload.
+                if (injure != 28)
                 {
                     StoryBoard sb = Global.FindStoryboard(self.Name);
                     if (sb != null && !sb.NoAction)
