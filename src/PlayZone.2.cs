@@ -314,8 +314,8 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 	}
 
 	/// <summary>
-	/// The window is kept and only made visible again if it exists, but a new hall part is created
-	/// and added to its Body on every call.
+	/// The window is kept and only made visible again if it exists, and a new hall part replaces
+	/// the old one in its Body on every call.
 	/// </summary>
 	void ShowGloryHallPart()
 	{
@@ -340,6 +340,8 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			WindowManage.AddWindows(mZhanMengLianSaiGloryhallPartWind, false);
 		}
 		
+		if ( null!=mZhanMengLianSaiGloryhallPart )
+			GameObject.Destroy(mZhanMengLianSaiGloryhallPart.gameObject);
 		mZhanMengLianSaiGloryhallPart=U3DUtils.NEW<ZhanMengLianSaiGloryhallPart>();
 		mZhanMengLianSaiGloryhallPartWind.Body.Add(mZhanMengLianSaiGloryhallPart);
 		mZhanMengLianSaiGloryhallPart.Hander=delegate(object s, DPSelectedItemEventArgs e){
@@ -357,8 +359,8 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
 	protected void ShowKuaFuPlunderPart()
 	{
-		// A new plunder part is added to the window's Body on every call, even when the window is
-		// reused.
+		// A new plunder part replaces the old one in the window's Body on every call, even when
+		// the window is reused.
 		if ( null!=mKuaFuPlunderPartWind )
 		{
 			mKuaFuPlunderPartWind.Visibility=true;
@@ -373,6 +375,8 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			mKuaFuPlunderPartWind.Modal = true;
 			mKuaFuPlunderPartWind.IsShowModal = false;
 		}
+		if ( null!=mKuaFuPlunderPart )
+			GameObject.Destroy(mKuaFuPlunderPart.gameObject);
 		mKuaFuPlunderPart =U3DUtils.NEW<KuaFuPlunderPart>();
 		mKuaFuPlunderPartWind.Body.Add(mKuaFuPlunderPart);
 		mKuaFuPlunderPart.Hander = delegate(object s, DPSelectedItemEventArgs e)
@@ -464,6 +468,8 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			mKuaFuPlunderBiddingPartWind.Modal = true;
 			mKuaFuPlunderBiddingPartWind.IsShowModal = false;
 		}
+		if ( null!=mKuaFuPlunderBiddingPart )
+			GameObject.Destroy(mKuaFuPlunderBiddingPart.gameObject);
 		mKuaFuPlunderBiddingPart =U3DUtils.NEW<KuaFuPlunderBiddingPart>();
 		mKuaFuPlunderBiddingPartWind.Body.Add(mKuaFuPlunderBiddingPart);
 		// The selected server is set after the part is attached, so the part reads SelectServerID
@@ -524,6 +530,8 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			
 			InitChildWindow(mKuaFuPlunderServerInFPartWind, "KuaFuPlunderServerInFPart");
 		}
+		if ( null!=mKuaFuPlunderServerInFPart )
+			GameObject.Destroy(mKuaFuPlunderServerInFPart.gameObject);
 		mKuaFuPlunderServerInFPart =U3DUtils.NEW<KuaFuPlunderServerInFPart>();
 		mKuaFuPlunderServerInFPartWind.Body.Add(mKuaFuPlunderServerInFPart);
 		mKuaFuPlunderServerInFPart.ServerID = ServerID;
@@ -574,6 +582,8 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			CloseActivityCommonShiPinPreviewPart();
 			return true;
 		};
+		if ( null!=mActivityCommonSaiShipPinPart )
+			GameObject.Destroy(mActivityCommonSaiShipPinPart.gameObject);
 		mActivityCommonSaiShipPinPart = U3DUtils.NEW<ActivityCommonSaiShipPinPart>();
 		mActivityCommonSaiShipPinPartWind.Body.Add(mActivityCommonSaiShipPinPart);
 		mActivityCommonSaiShipPinPart.RefreshInf(SpecialOrnament);

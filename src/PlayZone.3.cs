@@ -556,12 +556,12 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		};
 		this.ActionDict["伤害数字"] = delegate(string[] nTransferString21)
 		{
+			TestGUIData.Damage = UnityEngine.GUILayout.TextField(TestGUIData.Damage, 9, new GUILayoutOption[]
+			{
+				GUILayout.Width((float)(_width * 3 / 10))
+			});
 			if (GUILayout.Button("伤害数字", new GUILayoutOption[0]))
 			{
-				TestGUIData.Damage = UnityEngine.GUILayout.TextField(TestGUIData.Damage, 9, new GUILayoutOption[]
-				{
-					GUILayout.Width((float)(_width * 3 / 10))
-				});
 				// An empty field means -1. Zero replaces the field with a random value in
 				// 1–1,997,999, which is used from the next click on.
 				int num = (TestGUIData.Damage == string.Empty) ? -1 : int.Parse(TestGUIData.Damage);
@@ -702,10 +702,14 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				}
 			}
 		};
-		// This entry has no button, so its body runs every time it is drawn. Each call flips
-		// isShowF1Btn and switches between normal speed and triple speed.
+		// Each click on this entry flips isShowF1Btn and switches between normal speed and
+		// triple speed.
 		this.ActionDict["真机快捷菜单"] = delegate(string[] nTransferString26)
 		{
+			if (!GUILayout.Button("真机快捷菜单", new GUILayoutOption[0]))
+			{
+				return;
+			}
 			if (this.isShowF1Btn)
 			{
 				this.isShowF1Btn = false;
@@ -715,7 +719,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				this.isShowF1Btn = true;
 			}
             // At time scale 1, the player is scaled by 0.5 and time and actions run at 3x.
-            // Otherwise the player is scaled by 2 and both are set back to 1x. Two passes return
+            // Otherwise the player is scaled by 2 and both are set back to 1x. Two clicks return
             // the player scale to its starting value.
             if (1f == UnityEngine.Time.timeScale)
             {
@@ -735,11 +739,10 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
             }
 		};
 
-		// This entry also has no button. Each draw sets the player state to Normal and flips
-		// isForceReconnect.
+		// Each click on this entry sets the player state to Normal and flips isForceReconnect.
 		this.ActionDict["断线重连"] = delegate(string[] nTransferString26)
 		{
-			if (true)
+			if (GUILayout.Button("断线重连", new GUILayoutOption[0]))
 			{
 				GameInstance.Game.MainPlayerState = PlayerStates.Normal;
 				this.isForceReconnect = !this.isForceReconnect;
@@ -1092,9 +1095,8 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			{
 				GUILayout.Width((float)(_width / 5))
 			});
-			// An empty or non-positive amount falls back to 1,000,000. Non-numeric text throws in
-			// int.Parse on every draw, because this line runs outside any button.
-			int num = (TestGUIData.MoneyValue == "") ? 1000000 : int.Parse(TestGUIData.MoneyValue);
+			// An empty, non-numeric or non-positive amount falls back to 1,000,000.
+			int num = LibExt.SafeToInt32(TestGUIData.MoneyValue, 1000000);
 			if (num <= 0)
 			{
 				num = 1000000;
@@ -1563,12 +1565,12 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		}
 		// Presses less than 0.2 seconds after the last accepted one are ignored, so a held or
 		// bouncing key does not flip through several pages at once. The time is read from
-		// Time.fixedTime, so it follows the game clock and any time scale set from this menu.
-		if (Time.fixedTime - lastF12Time[0] < 0.2f)
+		// Time.realtimeSinceStartup, so a time scale set from this menu does not hold it.
+		if (Time.realtimeSinceStartup - lastF12Time[0] < 0.2f)
 		{
 			return;
 		}
-		lastF12Time[0] = Time.fixedTime;
+		lastF12Time[0] = Time.realtimeSinceStartup;
         //根据多次按F1的情况，调整显示不同的界面，首页和ActionDict中的内容
 		if (!showMenu)
 		{

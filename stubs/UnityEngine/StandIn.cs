@@ -47,6 +47,7 @@ namespace UnityEngine
             Time.deltaTime = dt;
             Time.time += dt;
             Time.fixedTime = Time.time;
+            Time.realtimeSinceStartup += FrameSeconds;
             Input.Down.UnionWith(Input.Pending);
             Input.Pending.Clear();
             List<Exception> errors = new List<Exception>();
@@ -150,6 +151,7 @@ namespace UnityEngine
             GUILayout.BeginPass();
             Time.time = 0f;
             Time.fixedTime = 0f;
+            Time.realtimeSinceStartup = 0f;
             Time.frameCount = 0;
             Time.timeScale = 1f;
             FrameSeconds = 0.02f;

@@ -9,6 +9,9 @@ namespace UnityEngine
 
         public static float fixedTime { get; internal set; }
 
+        // Frame seconds added up unscaled: Time.timeScale does not slow it.
+        public static float realtimeSinceStartup { get; internal set; }
+
         public static float timeScale { get; set; } = 1f;
 
         public static int frameCount { get; internal set; }

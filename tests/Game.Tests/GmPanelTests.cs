@@ -328,24 +328,29 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DeviceMenu_EachDrawFlipsSpeedAndPlayerScale()
+        public void DeviceMenu_EachClickFlipsSpeedAndPlayerScale()
         {
-            GmPanel.Open(6);
+            GmPanel.Open(7);
             IActionManager actions = (IActionManager)Framework.Instance.GetService(typeof(IActionManager));
-            StandIn.PressKey(KeyCode.F1);
+            StandIn.Frame();
+            Assert.Equal((1f, 1f), (Time.timeScale, actions.Scale));
+            GmPanel.Click("真机快捷菜单");
             StandIn.Frame();
             Transform leader = StandIn.Find("Leader").transform;
             Assert.Equal((3f, 3f, 0.5f), (Time.timeScale, actions.Scale, leader.localScale.x));
-            StandIn.Frame();
+            GmPanel.Click("真机快捷菜单");
             Assert.Equal((1f, 1f, 1f), (Time.timeScale, actions.Scale, leader.localScale.x));
         }
 
         [Fact]
-        public void Reconnect_EachDrawSetsNormalStateAndHints()
+        public void Reconnect_EachClickSetsNormalStateAndHints()
         {
             GmPanel.Open(8);
             GameInstance.Game.MainPlayerState = (PlayerStates)5;
             StandIn.Frame();
+            Assert.Equal((PlayerStates)5, GameInstance.Game.MainPlayerState);
+            Assert.Null(GmPanel.Label("HintMainText"));
+            GmPanel.Click("断线重连");
             Assert.Equal(PlayerStates.Normal, GameInstance.Game.MainPlayerState);
             Assert.Contains("(500)", GmPanel.Label("HintMainText"));
         }

@@ -92,7 +92,7 @@ namespace Game.Tests
             GmPanel.Open(5);
             GmPanel.Player.transform.position = new Vector3(300f, 0f, 400f);
             DamageNumberManager.ShowDamageMode = mode;
-            StandIn.Type(0, damage);
+            GmPanel.Type(0, damage);
             GmPanel.Click("伤害数字");
             DamageNumberManager.ShowDamageMode = 0;
             UIDamageCIFNumber number = StandIn.Find("DamageNumbers").GetComponentInChildren<UIDamageCIFNumber>();
@@ -165,7 +165,7 @@ namespace Game.Tests
         {
             GmPanel.Open(5);
             MedalManager.HJLevel = -1;
-            GmPanel.Type(0, typed);
+            GmPanel.Type(1, typed);
             GmPanel.Click("徽记等级");
             Assert.Equal(level, MedalManager.HJLevel);
             Assert.Equal("徽记等级 = " + level, GmPanel.Label("HintMainText"));
