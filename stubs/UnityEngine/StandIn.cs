@@ -46,7 +46,6 @@ namespace UnityEngine
             Time.frameCount++;
             Time.deltaTime = dt;
             Time.time += dt;
-            Time.fixedTime = Time.time;
             Time.realtimeSinceStartup += FrameSeconds;
             Input.Down.UnionWith(Input.Pending);
             Input.Pending.Clear();
@@ -150,7 +149,6 @@ namespace UnityEngine
             GUILayout.QueuedText.Clear();
             GUILayout.BeginPass();
             Time.time = 0f;
-            Time.fixedTime = 0f;
             Time.realtimeSinceStartup = 0f;
             Time.frameCount = 0;
             Time.timeScale = 1f;

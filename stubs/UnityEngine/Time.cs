@@ -7,8 +7,6 @@ namespace UnityEngine
 
         public static float deltaTime { get; internal set; }
 
-        public static float fixedTime { get; internal set; }
-
         // Frame seconds added up unscaled: Time.timeScale does not slow it.
         public static float realtimeSinceStartup { get; internal set; }
 
