@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Global.2.cs: goods data, weapon stance, shaders, the worn list, using/equipping, zhanli arrow, gating, wings, sale goods, tasks.
+    // Global.Goods.cs: goods data, weapon stance, shaders, the worn list, using/equipping, zhanli arrow, gating, wings, sale goods, tasks.
     [Collection("Game")]
     public class GoodsTests
     {

@@ -9,7 +9,7 @@ using Tip = AldaRix.GameEngine.Logic.ActivityTipManager.ActivityTipIDs;
 
 namespace Game.Tests
 {
-    // Red points of Global.3.cs over Assets/GameRes/Config (RedPoint.xml thresholds: 5, 5, 5, 20, "3,10", 70).
+    // Red points of Global.RedPoints.cs over Assets/GameRes/Config (RedPoint.xml thresholds: 5, 5, 5, 20, "3,10", 70).
     [Collection("Game")]
     public class RedPointTests
     {
