@@ -298,7 +298,7 @@ namespace Game.Tests
             role.PropIntelligence = 7;
             if (transformed)
             {
-                role.BufferDataList = new List<BufferData> { new BufferData { BufferID = 121, StartTime = DateTime.Now.Ticks / 10000, BufferSecs = 60 } };
+                role.BufferDataList = new List<BufferData> { new BufferData { BufferID = 121, StartTime = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond, BufferSecs = 60 } };
             }
             GSprite sprite = NewSprite("enemy", roleID, GSpriteTypes.Other);
             sprite.Occupation = 3;

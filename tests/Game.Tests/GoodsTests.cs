@@ -240,7 +240,7 @@ namespace Game.Tests
         [InlineData(5000, 1, 5000L, false)]
         public void CheckBuffer_PackedBufferValOrPromptWhoseAnswer0Uses(int goodsID, int bufferID, long bufferVal, bool prompt)
         {
-            role.BufferDataList = new List<BufferData> { new BufferData { BufferID = bufferID, StartTime = DateTime.Now.Ticks / 10000, BufferSecs = 600, BufferVal = bufferVal } };
+            role.BufferDataList = new List<BufferData> { new BufferData { BufferID = bufferID, StartTime = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond, BufferSecs = 600, BufferVal = bufferVal } };
             Super._ParcelPart = new GameObject("Parcel").AddComponent<ParcelPart>();
             Super._ParcelPart.transform.SetParent(new GameObject("Bag").transform, false);
             Give(1, goodsID);
@@ -267,7 +267,7 @@ namespace Game.Tests
             role.BufferDataList = new List<BufferData> { new BufferData { BufferID = 48, StartTime = 1, BufferSecs = 1, BufferVal = 7 } };
             Give(1, 5200);
             Give(2, 5000);
-            role.BufferDataList.Add(new BufferData { BufferID = 18, StartTime = DateTime.Now.Ticks / 10000, BufferSecs = 600 });
+            role.BufferDataList.Add(new BufferData { BufferID = 18, StartTime = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond, BufferSecs = 600 });
             using (TestServer server = new TestServer())
             {
                 Global.ToUseGoodsDBId(1);

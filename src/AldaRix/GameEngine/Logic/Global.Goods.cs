@@ -155,8 +155,7 @@ namespace AldaRix.GameEngine.Logic {
                 return null;
             }
 
-            string shaderID_s = goodVO.ShaderID;
-            result = String2IntArray(shaderID_s, ',');
+            result = String2IntArray(goodVO.ShaderID, ',');
 
             if(null == result) {
                 return null;
@@ -318,11 +317,11 @@ namespace AldaRix.GameEngine.Logic {
                 if (categoriy >= 11
                 	&& categoriy <= 21) {
                     foundEquipGoodsDataList
-                            = Super.FindWuQi((int) categoriy, actionType, handType);
+                            = Super.FindWuQi(categoriy, actionType, handType);
                     currentMJSType = Global.GetMJSType();
                 } else {
                     foundEquipGoodsDataList
-                            = Super.FindEquip((int) categoriy);
+                            = Super.FindEquip(categoriy);
                 }
 
                 //遍历卸载
@@ -356,19 +355,19 @@ namespace AldaRix.GameEngine.Logic {
                             foundEquipGoodsDataList[i].Using = 0;
 
                             //这个装备是双手装备，特殊处理
-                            int handType2 = ConfigGoods.GetGoodsXmlNodeByID(foundEquipGoodsDataList[i].GoodsID).HandType;
-                            GoodVO goodVO2 = ConfigGoods.GetGoodsXmlNodeByID(foundEquipGoodsDataList[i].GoodsID);
+                            int wornHandType = ConfigGoods.GetGoodsXmlNodeByID(foundEquipGoodsDataList[i].GoodsID).HandType;
+                            GoodVO wornGoodVO = ConfigGoods.GetGoodsXmlNodeByID(foundEquipGoodsDataList[i].GoodsID);
                             // For occupation 3, a category 17 item with action type 1 keeps its
                             // own BagIndex when it is taken off.
-                            if (goodVO2.Categoriy == 17 &&
+                            if (wornGoodVO.Categoriy == 17 &&
                                 Data.roleData.Occupation == 3 &&
-                                goodVO2.ActionType == 1) {
+                                wornGoodVO.ActionType == (int)WeaponStates.D) {
                             } else {
                                 // When the new item is category 6 or the old one is two-handed
                                 // (handType 2), the old item keeps its index instead of taking the
                                 // incoming item's index.
                                 if (categoriy != 6
-                                        && handType2 != 2) {
+                                        && wornHandType != 2) {
                                     foundEquipGoodsDataList[i].BagIndex = tempBagIndex;
                                 }
                             }
@@ -464,7 +463,7 @@ namespace AldaRix.GameEngine.Logic {
                 #region  卸载重生装备
                 List<GoodsData> foundEquipGoodsDataList = null;
                 foundEquipGoodsDataList
-                        = Super.FindChongShengEquip((int)categoriy);
+                        = Super.FindChongShengEquip(categoriy);
 
                 //遍历卸载
                 int emptyBagIndexCount = GetRebornBaoGuoSpaceCount();
@@ -486,9 +485,9 @@ namespace AldaRix.GameEngine.Logic {
                             foundEquipGoodsDataList[i].Using = 0;
 
                             //这个装备是双手装备，特殊处理
-                            int handType2 = ConfigGoods.GetGoodsXmlNodeByID(foundEquipGoodsDataList[i].GoodsID).HandType;
+                            int wornHandType = ConfigGoods.GetGoodsXmlNodeByID(foundEquipGoodsDataList[i].GoodsID).HandType;
                             if (categoriy != 6
-                                    && handType2 != 2) {
+                                    && wornHandType != 2) {
                                 foundEquipGoodsDataList[i].BagIndex = tempBagIndex;
                             }
 
@@ -654,7 +653,7 @@ namespace AldaRix.GameEngine.Logic {
             if(bufferID == 29) { //物品宝箱
                 return true;
             }
-            bool iChongwu = false;
+            bool needConfirm = false;
             if(bufferID == 13) {//变身
                 return true;
             }
@@ -688,30 +687,30 @@ namespace AldaRix.GameEngine.Logic {
                 // Reaching here means the mount or flying buffer exists and belongs to a different
                 // item. The confirmation box below must still be shown even if
                 // IsBufferExist(bufferID) would report false.
-                iChongwu = true; //坐骑验证
+                needConfirm = true; //坐骑验证
             }
             
             List<int> checkBufferIDList = new List<int>{46, 36, 18, 1};
             int findIndex = checkBufferIDList.IndexOf(bufferID);
             if (findIndex >= 0) {
-                bool passed = false;
-                // If the item already has its own buffer, passed stays false and the item is used
+                bool otherBufferActive = false;
+                // If the item already has its own buffer, otherBufferActive stays false and the item is used
                 // directly. Otherwise any one of the four listed buffers being active forces the
                 // overwrite prompt.
                 if (Global.GetBufferDataByGoodsID(goodsData.GoodsID) != null) {
-                    passed = false;
+                    otherBufferActive = false;
                 } else {
                     for(int i=0; i<checkBufferIDList.Count; i++) {
                         if (Global.IsBufferExist(checkBufferIDList[i])) {
-                            passed = true;
+                            otherBufferActive = true;
                         }
                     }
                 }
 
-                if (!passed) {
+                if (!otherBufferActive) {
                     return true;
                 }
-                iChongwu = true;
+                needConfirm = true;
             }
 
             checkBufferIDList = new List<int> { 24, 26, 25 };
@@ -726,13 +725,13 @@ namespace AldaRix.GameEngine.Logic {
             }
 
             // No related buffer is active, so the item can be used without asking.
-            if (!iChongwu && !Global.IsBufferExist(bufferID)) {
+            if (!needConfirm && !Global.IsBufferExist(bufferID)) {
                 return true;
             }
 
-            GoodVO goodVO2 = ConfigGoods.GetGoodsXmlNodeByID(goodsData.GoodsID);
-            if (null != goodVO2) {
-                string name = goodVO2.Title;
+            GoodVO goodVO = ConfigGoods.GetGoodsXmlNodeByID(goodsData.GoodsID);
+            if (null != goodVO) {
+                string name = goodVO.Title;
                 if(null !=Super._ParcelPart) { 
                     GChildWindow messageBoxWindow =
                             Super.ShowMessageBox(Super._ParcelPart.Container,  1,
@@ -757,7 +756,7 @@ namespace AldaRix.GameEngine.Logic {
                 }
             }
 
-            // Returns false whenever the prompt path is reached, including when goodVO2 or
+            // Returns false whenever the prompt path is reached, including when goodVO or
             // _ParcelPart is null and no box is shown. The use then only continues through the box
             // callback.
             return false;
@@ -804,8 +803,8 @@ namespace AldaRix.GameEngine.Logic {
                 }
                 #region  属性及使用限制判断
                 string strExtraTypeProperty = goodVO.ToType.ToString();
-                string strExtraTypePropertyValue = goodVO.ToTypeProperty.ToString();
-                string baoguoId = goodVO.BaoguoID.ToString();
+                string strExtraTypePropertyValue = goodVO.ToTypeProperty;
+                string baoguoId = goodVO.BaoguoID;
                 if (!Global.CanUseGoodsByExtraTypeProperty(strExtraTypeProperty
                         , strExtraTypePropertyValue)
                     && string.IsNullOrEmpty(baoguoId)) //BaoguoID 不为空时直接通过, 非空需要另外逻辑判断
@@ -819,7 +818,7 @@ namespace AldaRix.GameEngine.Logic {
                 }
                 #endregion
                 //属性
-                double extraType_Value = 0;
+                double wornZhanLi = 0;
 
                 int actionType = goodVO.ActionType;
                 int handType = goodVO.HandType;
@@ -828,15 +827,15 @@ namespace AldaRix.GameEngine.Logic {
                 if (categoriy >= 11
                 	&& categoriy <= 21) {
                     foundEquipGoodsDataList
-                            = Super.FindWuQi((int)categoriy, actionType, handType);
+                            = Super.FindWuQi(categoriy, actionType, handType);
                 } else {
                     foundEquipGoodsDataList
-                            = Super.FindEquip((int) categoriy);
+                            = Super.FindEquip(categoriy);
                 }
 
                 for (int i = 0; i < foundEquipGoodsDataList.Count; i++) {
                     if (null != foundEquipGoodsDataList[i]) {
-                        extraType_Value += Global.GetGoodsDataZhanLi(foundEquipGoodsDataList[i]);
+                        wornZhanLi += Global.GetGoodsDataZhanLi(foundEquipGoodsDataList[i]);
                     }
                 }
 
@@ -847,20 +846,20 @@ namespace AldaRix.GameEngine.Logic {
                         if (Data.roleData.GoodsDataList[i].Using > 0) {
                             GoodVO ware = ConfigGoods.GetGoodsXmlNodeByID(Data.roleData.GoodsDataList[i].GoodsID);
                             if (ware.Categoriy == categoriy) {
-                                extraType_Value = Global.GetGoodsDataZhanLi(Data.roleData.GoodsDataList[i]);
+                                wornZhanLi = Global.GetGoodsDataZhanLi(Data.roleData.GoodsDataList[i]);
                             }
                         }
                     }
                 }
 
-                double gooldsDataValue = GetGoodsDataZhanLi(goodsData);
+                double candidateZhanLi = GetGoodsDataZhanLi(goodsData);
 
                 // up is shown when the candidate beats what is worn, down when it is weaker, and
                 // nothing when they are equal.
-                if (gooldsDataValue > extraType_Value) {
+                if (candidateZhanLi > wornZhanLi) {
                     icon.ZhanLiSprite.gameObject.SetActive(true);
                     icon.ZhanLiSprite.spriteName = "up";
-                } else if (gooldsDataValue < extraType_Value) {
+                } else if (candidateZhanLi < wornZhanLi) {
                     icon.ZhanLiSprite.gameObject.SetActive(true);
                     icon.ZhanLiSprite.spriteName = "down";
                 } else {
@@ -875,23 +874,23 @@ namespace AldaRix.GameEngine.Logic {
             // Duplicate goods IDs keep the first entry.
             if (null == CanUseGoodsByTaskDict) {
 
-                string[] tempStringArray_1 = ConfigSystemParam.GetSystemParamStringArrayByName("ItemUse", '|');
+                string[] pairs = ConfigSystemParam.GetSystemParamStringArrayByName("ItemUse", '|');
 
-                if (null == tempStringArray_1 || tempStringArray_1.Length <= 0) {
+                if (null == pairs || pairs.Length <= 0) {
                     return true;
                 }
 
                 CanUseGoodsByTaskDict = new Dictionary<int, int>();
 
-                for (int i = 0; i < tempStringArray_1.Length; i++) {
-                    string[] tempStringArray_2 = tempStringArray_1[i].Split(',');
+                for (int i = 0; i < pairs.Length; i++) {
+                    string[] fields = pairs[i].Split(',');
 
-                    int goodsID_1 = LibExt.SafeToInt32(tempStringArray_2[0]);
+                    int pairGoodsID = LibExt.SafeToInt32(fields[0]);
 
-                    int gongnengID_1 = LibExt.SafeToInt32(tempStringArray_2[1]);
+                    int pairGongnengID = LibExt.SafeToInt32(fields[1]);
 
-                    if (!CanUseGoodsByTaskDict.ContainsKey(goodsID_1)) {
-                        CanUseGoodsByTaskDict.Add(goodsID_1, gongnengID_1);
+                    if (!CanUseGoodsByTaskDict.ContainsKey(pairGoodsID)) {
+                        CanUseGoodsByTaskDict.Add(pairGoodsID, pairGongnengID);
                     }
                 }
             }
@@ -901,8 +900,8 @@ namespace AldaRix.GameEngine.Logic {
             if (CanUseGoodsByTaskDict.TryGetValue(goodsID, out gongnengID)) {
                 int needLevel = 0;
                 int needTaskID = 0;
-				int lj1 = 0;
-                if (GongnengYugaoMgr.IsGongNengOpened((GongNengIDs) gongnengID, ref needLevel, ref needTaskID, ref lj1)) {
+				int needVIP = 0;
+                if (GongnengYugaoMgr.IsGongNengOpened((GongNengIDs) gongnengID, ref needLevel, ref needTaskID, ref needVIP)) {
                     return true;
                 }
 
@@ -910,7 +909,7 @@ namespace AldaRix.GameEngine.Logic {
                     (GongNengIDs) gongnengID,
                     needLevel,
                     needTaskID,
-                    lj1
+                    needVIP
                 );
 
                 return false;
@@ -1313,7 +1312,7 @@ namespace AldaRix.GameEngine.Logic {
                 return bufferData.BufferVal <= 0;
             }
             if (nowTicks <= 0) {
-                nowTicks = MyTmpTimer.ServerTime.Ticks / 10000;
+                nowTicks = MyTmpTimer.ServerTime.Ticks / TimeSpan.TicksPerMillisecond;
             }
             return bufferData.StartTime + bufferData.BufferSecs * 1000L <= nowTicks;
         }
@@ -1336,7 +1335,7 @@ namespace AldaRix.GameEngine.Logic {
             if (null == goodVO || goodVO.CoolDown <= 0) {
                 return false;
             }
-            long now = MyTmpTimer.ServerTime.Ticks / 10000;
+            long now = MyTmpTimer.ServerTime.Ticks / TimeSpan.TicksPerMillisecond;
             long usedTicks = 0;
             if (GoodsUsedTicksDict.TryGetValue(goodsID, out usedTicks) && now - usedTicks < goodVO.CoolDown * 1000L) {
                 return true;

@@ -198,7 +198,7 @@ namespace AldaRix.GameEngine.Logic
                         int categraryid = GetCategoriyByGoodsID(goodstemp.GoodsID);
                         // The category is read a second time on the next line. The repeat changes
                         // nothing, because the lookup uses the same GoodsID both times.
-                        if (categraryid < 0 || categraryid >= (int)(RoleEquipMaxValue)) continue;
+                        if (categraryid < 0 || categraryid >= RoleEquipMaxValue) continue;
                         categraryid = GetCategoriyByGoodsID(goodstemp.GoodsID);
                         // Categories 7, 9 and 10 are removed here. The later 7..9 test also
                         // removes 8, so 7, 8, 9 and 10 are all left out.
@@ -289,9 +289,9 @@ namespace AldaRix.GameEngine.Logic
             // The cost row is found through the goods' XiLian key. NeedGoods is expected as
             // "id,count". Any other shape leaves both values at 0, so the material check passes
             // trivially.
-            var x = GetXilianXmlNode(good.XiLian.ToString());//洗练属性列表
+            var xilianNode = GetXilianXmlNode(good.XiLian.ToString());//洗练属性列表
             sgoodsnum = string.Empty;
-            sgoodsnum = GetXElementAttributeStr(x, "NeedGoods");
+            sgoodsnum = GetXElementAttributeStr(xilianNode, "NeedGoods");
             if (!string.IsNullOrEmpty(sgoodsnum))
             {
                 string[] sgoodsarr;
@@ -306,8 +306,8 @@ namespace AldaRix.GameEngine.Logic
                 }
             }
 
-            int needyinliang = GetXElementAttributeInt(x, "NeedJinBi");
-            int needzuanshi = GetXElementAttributeInt(x, "NeedZuanShi");
+            int needyinliang = GetXElementAttributeInt(xilianNode, "NeedJinBi");
+            int needzuanshi = GetXElementAttributeInt(xilianNode, "NeedZuanShi");
             var suitid = GetEquipGoodsSuitID(data.GoodsID);
             // Owned material of that id is counted together with substitute goods allowed for this
             // equipment's suit.
@@ -383,7 +383,7 @@ namespace AldaRix.GameEngine.Logic
                     if (goodstemp.GCount > 0)
                     {
                         int categraryid = GetCategoriyByGoodsID(goodstemp.GoodsID);
-                        if (categraryid < 0 || categraryid >= (int)(RoleEquipMaxValue)) continue;
+                        if (categraryid < 0 || categraryid >= RoleEquipMaxValue) continue;
                         categraryid = GetCategoriyByGoodsID(goodstemp.GoodsID);
                         if (categraryid == 9 || categraryid == 10 || categraryid == 7)
                         {
@@ -487,11 +487,11 @@ namespace AldaRix.GameEngine.Logic
             var zj = goodsdata.AppendPropLev;
             var reinumbindsuit = GetTotalGoodsCountByID(goodsdata.GoodsID);
 
-            int reinum5 = 0;
+            int reinumbind = 0;
             btemp = false;
-            reinum5 += ConfigReplaceGoodVO.GetReplaceGoodCount(goodsdata.GoodsID, "EquipSuit", ref btemp, suitid);
-            reinum5 += ConfigReplaceGoodVO.GetReplaceGoodCount(goodsdata.GoodsID, "ZhuiJiaLevel", ref btemp, zj);
-            int reinumall = reinumbindsuit + reinum5;
+            reinumbind += ConfigReplaceGoodVO.GetReplaceGoodCount(goodsdata.GoodsID, "EquipSuit", ref btemp, suitid);
+            reinumbind += ConfigReplaceGoodVO.GetReplaceGoodCount(goodsdata.GoodsID, "ZhuiJiaLevel", ref btemp, zj);
+            int reinumall = reinumbindsuit + reinumbind;
 
             // The material requirement is met when either the bound or the unbound total reaches
             // needgoodsnum. Gold must be enough in every case.
@@ -553,7 +553,7 @@ namespace AldaRix.GameEngine.Logic
                     if (goodstemp.GCount > 0)
                     {
                         int categraryid = GetCategoriyByGoodsID(goodstemp.GoodsID);
-                        if (categraryid < 0 || categraryid >= (int)(RoleEquipMaxValue)) continue;
+                        if (categraryid < 0 || categraryid >= RoleEquipMaxValue) continue;
                         categraryid = GetCategoriyByGoodsID(goodstemp.GoodsID);
                         if (categraryid == 9 || categraryid == 10 || categraryid == 7)
                         {
@@ -693,7 +693,7 @@ namespace AldaRix.GameEngine.Logic
                     ActivityTipManager.SetActivityTipItemActive((int)ActivityTipManager.ActivityTipIDs.RandomAwardsRed4, false);
                     return;
                 }
-                bool bTemp = false;
+                bool canLight = false;
 
                 var role = CalcOriginalOccupationID(Data.roleData.Occupation);
                 string strFilePath = string.Format("Config/XingZuo/XingZuo_{0}.xml", role);
@@ -729,28 +729,28 @@ namespace AldaRix.GameEngine.Logic
                             var nID = GetXElementAttributeStr(xEleXingzuo, "ID");
 
                             // This gold result is overwritten on the next assignment, so only the
-                            // star soul value decides bTemp.
-                            bTemp = xHelper.HasEnoughGold(Convert.ToInt32(GetXElementAttributeStr(xEleXingzuo, "NeedJinBi")));
+                            // star soul value decides canLight.
+                            canLight = xHelper.HasEnoughGold(Convert.ToInt32(GetXElementAttributeStr(xEleXingzuo, "NeedJinBi")));
 
                             var nXingHun = GetXElementAttributeStr(xEleXingzuo, "XingHun");
 
-                            bTemp = Data.roleData.StarSoulValue >= Convert.ToInt32(nXingHun);
+                            canLight = Data.roleData.StarSoulValue >= Convert.ToInt32(nXingHun);
 
-                            if (bTemp)
+                            if (canLight)
                             {
                                 break;
                             }
                         }
-                        if (bTemp)
+                        if (canLight)
                         {
                             break;
                         }
                     }
                 }
 
-                // If the file is missing, or no star is affordable, bTemp stays false and the
+                // If the file is missing, or no star is affordable, canLight stays false and the
                 // marker is cleared.
-                ActivityTipManager.SetActivityTipItemActive((int)ActivityTipManager.ActivityTipIDs.RandomAwardsRed4, bTemp);
+                ActivityTipManager.SetActivityTipItemActive((int)ActivityTipManager.ActivityTipIDs.RandomAwardsRed4, canLight);
                 return;
             }
             ActivityTipManager.SetActivityTipItemActive((int)ActivityTipManager.ActivityTipIDs.RandomAwardsRed4, IsShowXingHunRedPoint(dicStarConstellation));
@@ -803,7 +803,7 @@ namespace AldaRix.GameEngine.Logic
             }
             List<XElement> xmlXingzuoTypeList = GetXElementList(GetXElement(xeleType, "XingZuo"), "*");
 
-            Dictionary<string, XingZuo> m_DicXingZuo = new Dictionary<string, XingZuo>();
+            Dictionary<string, XingZuo> xingZuoDict = new Dictionary<string, XingZuo>();
             for (int i = 0; i < xmlXingzuoTypeList.Count; i++)
             {
                 XElement xEle = xmlXingzuoTypeList[i];
@@ -822,7 +822,7 @@ namespace AldaRix.GameEngine.Logic
                 // Titles must be unique in XingZuoType.xml, because Add throws on a duplicate
                 // Name. Each KaiQiLevel must be "rebirth,level"; a shorter value throws on
                 // level[1].
-                m_DicXingZuo.Add(strTitle, xingZuo);
+                xingZuoDict.Add(strTitle, xingZuo);
                 var level = levellimit.Split(',');
 
                 int nZhuanSheng = Convert.ToInt32(level[0]);
@@ -873,7 +873,7 @@ namespace AldaRix.GameEngine.Logic
                     starNode.strSucceed = nSuccessRate;
                     // The Title in the occupation file must match a Name in XingZuoType.xml, or
                     // the indexer throws KeyNotFoundException.
-                    m_DicXingZuo[strTitle].LstNode.Add(starNode);
+                    xingZuoDict[strTitle].LstNode.Add(starNode);
                 }
             }
 
@@ -885,7 +885,7 @@ namespace AldaRix.GameEngine.Logic
                     // Type 2 compares only star soul. The index i in lstXingZuo is treated as the
                     // constellation's 1-based key minus one, which holds only while constellations
                     // unlock in file order.
-                    lstShow.Add(JudgeCondition(dicStarConstellations, m_DicXingZuo, 2, i, lstXingZuo[i].strXingZuoName));
+                    lstShow.Add(JudgeCondition(dicStarConstellations, xingZuoDict, 2, i, lstXingZuo[i].strXingZuoName));
                 }
             }
             if (lstShow.Contains(true))
@@ -899,23 +899,23 @@ namespace AldaRix.GameEngine.Logic
         /// <summary>
         /// 判断进阶条件
         /// </summary>
-        /// <param name="m_nSelectIndex"></param>
-        /// <param name="m_strCurrentXingZuoName"></param>
+        /// <param name="selectIndex"></param>
+        /// <param name="xingZuoName"></param>
         /// <returns></returns>
-        private static bool JudgeCondition(Dictionary<int, int> dicStarConstellationss, Dictionary<string, XingZuo> m_DicXingZuo, int nType, int m_nSelectIndex, string m_strCurrentXingZuoName)
+        private static bool JudgeCondition(Dictionary<int, int> starConstellations, Dictionary<string, XingZuo> xingZuoDict, int nType, int selectIndex, string xingZuoName)
         {
-            int m_nSelected = 0;
+            int selected = 0;
             // A constellation with no entry starts at node 0.
-            if (dicStarConstellationss.ContainsKey(m_nSelectIndex + 1))
+            if (starConstellations.ContainsKey(selectIndex + 1))
             {
-                m_nSelected = dicStarConstellationss[m_nSelectIndex + 1];
+                selected = starConstellations[selectIndex + 1];
             }
 
             // At the top stage the last node is checked instead, so the index stays inside
             // LstNode.
-            if (m_nSelected >= m_nMaxJieShu)
+            if (selected >= m_nMaxJieShu)
             {
-                m_nSelected--;
+                selected--;
             }
 
             string strNeedGoods;
@@ -923,7 +923,7 @@ namespace AldaRix.GameEngine.Logic
             switch (nType)
             {
                 case 1:
-                    strNeedGoods = m_DicXingZuo[m_strCurrentXingZuoName].LstNode[m_nSelected].strNeedGoods;
+                    strNeedGoods = xingZuoDict[xingZuoName].LstNode[selected].strNeedGoods;
                     nNeedGoods = Convert.ToInt32(strNeedGoods);
                     // Type 1 treats a cost of zero or less as free. Otherwise it compares the cost
                     // with YinLiang plus Money1 combined.
@@ -934,7 +934,7 @@ namespace AldaRix.GameEngine.Logic
 
                     return true;
                 case 2:
-                    if (Global.Data.roleData.StarSoulValue < m_DicXingZuo[m_strCurrentXingZuoName].LstNode[m_nSelected].nXingHun)
+                    if (Global.Data.roleData.StarSoulValue < xingZuoDict[xingZuoName].LstNode[selected].nXingHun)
                     {
                         return false;
                     }
@@ -950,20 +950,20 @@ namespace AldaRix.GameEngine.Logic
         /// <returns></returns>
         private static Dictionary<int, int> FixedNode(Dictionary<int, int> dic)
         {
-            Dictionary<int, int> dic2 = new Dictionary<int, int>();
+            Dictionary<int, int> fixedNodes = new Dictionary<int, int>();
             foreach (var item in dic)
             {
                 if (item.Value > m_nMaxNode)
                 {
-                    dic2.Add(item.Key, m_nMaxNode);
+                    fixedNodes.Add(item.Key, m_nMaxNode);
                 }
                 else
                 {
-                    dic2.Add(item.Key, item.Value);
+                    fixedNodes.Add(item.Key, item.Value);
                 }
             }
 
-            return dic2;
+            return fixedNodes;
         }
         /// <summary>
         /// 解析可点星座条件
@@ -1039,8 +1039,8 @@ namespace AldaRix.GameEngine.Logic
                     return false; //已达到或超过开启等级  不显示红点标志
                 }
 
-                int num = 0;
-                int num2 = 0;
+                int needFeatherCount = 0;
+                int needPearlCount = 0;
 
                 // Below star 10, the next star's cost comes from WingStar. At star 10, the next
                 // wing's cost comes from WingUp.
@@ -1050,16 +1050,16 @@ namespace AldaRix.GameEngine.Logic
                     if (null != wingStarNode)
                     {
                         // NeedGoods must have at least two comma-separated parts, or goods[1]
-                        // throws. If the node is missing, num stays 0 and the check passes.
+                        // throws. If the node is missing, needFeatherCount stays 0 and the check passes.
                         var goods = GetXElementAttributeStr(wingStarNode, "NeedGoods").Split(new[] { ',' });
-                        num = Convert.ToInt32(goods[1]);
+                        needFeatherCount = Convert.ToInt32(goods[1]);
                     }
 
                     bool baddtemp = false;
                     int reinum = ConfigReplaceGoodVO.GetReplaceGoodCount(2016 /*丰饶之羽*/, "WingSuit", ref baddtemp, Global.Data.roleData.MyWingData.WingID);
                     // The needed count is compared with owned goods 2016 plus substitutes allowed
                     // for the current wing.
-                    if (num > GetTotalGoodsCountByID(2016/*丰饶之羽*/) + reinum)
+                    if (needFeatherCount > GetTotalGoodsCountByID(2016/*丰饶之羽*/) + reinum)
                     {
                         return false;
                     }
@@ -1079,14 +1079,13 @@ namespace AldaRix.GameEngine.Logic
 
                 if (null != xHuanHua)
                 {
-                    var goods2 = GetXElementAttributeStr(xHuanHua, "NeedGoods");
-                    var goodsarr = goods2.Split(new[] { ',' });
-                    num2 = Convert.ToInt32(goodsarr[1]);
+                    var goodsarr = GetXElementAttributeStr(xHuanHua, "NeedGoods").Split(new[] { ',' });
+                    needPearlCount = Convert.ToInt32(goodsarr[1]);
                 }
 
                 bool baddtemp2 = false;
                 int reinum2 = ConfigReplaceGoodVO.GetReplaceGoodCount(2017 /*丰饶珍珠*/, "WingSuit", ref baddtemp2, Global.Data.roleData.MyWingData.WingID);
-                if (num2 > GetTotalGoodsCountByID(2017/*丰饶珍珠*/) + reinum2)
+                if (needPearlCount > GetTotalGoodsCountByID(2017/*丰饶珍珠*/) + reinum2)
                 {
                     return false;
                 }
@@ -1126,8 +1125,7 @@ namespace AldaRix.GameEngine.Logic
         /// </summary>
         public static void ShowSkillRedPoint()
         {
-            var temp = IsShowSkillRedPoint();
-            ActivityTipManager.SetActivityTipItemActive((int)ActivityTipManager.ActivityTipIDs.RandomAwardsRed2, temp);
+            ActivityTipManager.SetActivityTipItemActive((int)ActivityTipManager.ActivityTipIDs.RandomAwardsRed2, IsShowSkillRedPoint());
             
         }
 
@@ -1168,15 +1166,15 @@ namespace AldaRix.GameEngine.Logic
 			{
 				for (int i = 0; i < lstSkill.Count; i++)
 				{
-					MagicInfoVO temp = lstSkill[i];
+					MagicInfoVO magicInfo = lstSkill[i];
 					
-                    int skillid = temp.ID;//技能ID
+                    int skillid = magicInfo.ID;//技能ID
                     
-                    int skillIcon = temp.MagicIcon;//技能图标ID
+                    int skillIcon = magicInfo.MagicIcon;//技能图标ID
 					
 					// Only base skills are included: ActionIndex below 1000 and no parent skill.
 					// GetSkillDataByID may add null entries, and those are skipped below.
-					if (temp.ActionIndex < 1000 && temp.ParentMagicID <= 0)
+					if (magicInfo.ActionIndex < 1000 && magicInfo.ParentMagicID <= 0)
 					{
 						lstskilldata.Add(GetSkillDataByID(skillid));
 					}
@@ -1193,13 +1191,13 @@ namespace AldaRix.GameEngine.Logic
 			{
 				if (null != lstskilldata[i])
 				{
-                    MagicItemVO m_MagicItem = ConfigMagics.GetMagicItemVO(CalcOriginalOccupationID(Data.roleData.Occupation), lstskilldata[i].SkillID, lstskilldata[i].SkillLevel);
-					if (null != m_MagicItem)
+                    MagicItemVO magicItem = ConfigMagics.GetMagicItemVO(CalcOriginalOccupationID(Data.roleData.Occupation), lstskilldata[i].SkillID, lstskilldata[i].SkillLevel);
+					if (null != magicItem)
 					{
 						// Integer division truncates toward zero, so remainnum is already whole: a
 						// gap of 12 gives 2, a gap of 4 gives 0, and a negative gap is clamped to
 						// 0. With ints the "< 1" branch can never run.
-						int remainnum = (m_MagicItem.ShuLianDu - lstskilldata[i].UsedNum) / 5;
+						int remainnum = (magicItem.ShuLianDu - lstskilldata[i].UsedNum) / 5;
 						if (remainnum <= 0)
 						{
 							remainnum = 0;
@@ -1210,7 +1208,7 @@ namespace AldaRix.GameEngine.Logic
 						}
                         // An upgrade needs enough TianDiJingYuan for the remaining proficiency
                         // steps, and enough gold for the level's NeedJinBi.
-                        if (GetRoleCommonUseParamsValue(RoleCommonUseIntParamsIndexs.TianDiJingYuan) >= remainnum && xHelper.HasEnoughGold(m_MagicItem.NeedJinBi))
+                        if (GetRoleCommonUseParamsValue(RoleCommonUseIntParamsIndexs.TianDiJingYuan) >= remainnum && xHelper.HasEnoughGold(magicItem.NeedJinBi))
 						{
 							++iCanDo;
 						}

@@ -1113,7 +1113,7 @@ namespace AldaRix.GameEngine.Logic
         /// <summary>
         /// 显示头顶经验或金币飘花特效
         /// </summary>
-        public static void ShowTextForExpOrGold(UnityEngine.Color picTextColor, string text, float moveTicks, float offsetX = default(float), float fontSize = default(float), float pointX = 280, float pointY = -150)
+        public static void ShowTextForExpOrGold(UnityEngine.Color picTextColor, string text, float moveTicks, float offsetX = 0, float fontSize = 0, float pointX = 280, float pointY = -150)
         {
             // The HUD text object is created once and then reused. If the prefab has no HUDText,
             // nothing is shown and the next call tries again.
@@ -1132,7 +1132,7 @@ namespace AldaRix.GameEngine.Logic
             // The position is reset on every call, so the last caller's coordinates apply to all
             // queued text.
             Global.LeaderGainTextHeadText.transform.localPosition = new UnityEngine.Vector3(pointX, pointY, 0);
-            Global.LeaderGainTextHeadText.Add(text, picTextColor, (float)moveTicks / 1000f, offsetX, fontSize);
+            Global.LeaderGainTextHeadText.Add(text, picTextColor, moveTicks / 1000f, offsetX, fontSize);
         }
 
         /// <summary>
@@ -1169,15 +1169,15 @@ namespace AldaRix.GameEngine.Logic
         }
 
 
-        public static void ShowText(GSprite sprite, UnityEngine.Color picTextColor, string text, float moveTicks, float offsetX = default(float), float fontSize = default(float))
+        public static void ShowText(GSprite sprite, UnityEngine.Color picTextColor, string text, float moveTicks, float offsetX = 0, float fontSize = 0)
         {
             // moveTicks is in milliseconds and is passed on as seconds, so 1000 gives 1.0.
-            sprite.AddHeadText(text, picTextColor, (float)moveTicks / 1000, offsetX, fontSize, HUDTextCustom.TextType.Normal);
+            sprite.AddHeadText(text, picTextColor, moveTicks / 1000, offsetX, fontSize, HUDTextCustom.TextType.Normal);
         }
 
         public static void ShowText(GSprite sprite, string text, float moveTicks)
         {
-            sprite.AddHeadText(text, UnityEngine.Color.white, (float)moveTicks / 1000, 0, 0, HUDTextCustom.TextType.Normal);
+            sprite.AddHeadText(text, UnityEngine.Color.white, moveTicks / 1000, 0, 0, HUDTextCustom.TextType.Normal);
         }
 
         /// <summary>
