@@ -397,9 +397,9 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		}
 		if ( null!=mKuaFuPlunderPartWind )
 		{
-			// Root is cast to SpriteSL here, while the other plunder windows close against
+			// This closes against Root, while the other plunder windows close against
 			// Children.
-			Super.CloseChildWindow( (SpriteSL)Root, mKuaFuPlunderPartWind);
+			Super.CloseChildWindow( Root, mKuaFuPlunderPartWind);
 			mKuaFuPlunderPartWind = null;
 		}
 	}
@@ -578,7 +578,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		}
 		// The click handler on the backdrop is reassigned on every call, so it replaces any
 		// earlier one instead of adding to it.
-		mActivityCommonSaiShipPinPartWind.ChildWindowModalBakClick = (e,s)=>{
+		mActivityCommonSaiShipPinPartWind.ChildWindowModalBakClick = (s,e)=>{
 			CloseActivityCommonShiPinPreviewPart();
 			return true;
 		};

@@ -140,7 +140,7 @@ public partial class PlayZone : BasePlayZone
                         // 4 teleports and level 3 only walks. Convert.ToInt32 throws if the
                         // parameter is not numeric; a null parameter converts to 0, which lets
                         // every level teleport.
-                        bool bBossVIPChuanSong = (Global.GetVIPLeve() < System.Convert.ToInt32(VIPBossChuanSongStr)) ? false : true;
+                        bool bBossVIPChuanSong = Global.GetVIPLeve() >= System.Convert.ToInt32(VIPBossChuanSongStr);
 
                         // Only when the map was opened from the task box and the "RiChangOpen"
                         // parameter is exactly "1" is the point searched for as a monster (type
@@ -306,9 +306,9 @@ public partial class PlayZone : BasePlayZone
             m_ShiPinPart = U3DUtils.NEW<ShiPinPart>();
             m_ShiPinPartWindow.Body.Add(m_ShiPinPart);
             m_ShiPinPart.ShowPage(page);
-            m_ShiPinPart.Hander = delegate(object e, DPSelectedItemEventArgs s)
+            m_ShiPinPart.Hander = delegate(object s, DPSelectedItemEventArgs e)
             {
-                if (s.IDType == 0)
+                if (e.IDType == 0)
                 {
                     CloseShiPinPart();
                 }
@@ -429,9 +429,9 @@ public partial class PlayZone : BasePlayZone
         {
             shenQiSystemPart = U3DUtils.NEW<ShenQiSystemPart>();
             shenQiSystemWindow.Body.Add(shenQiSystemPart);
-            shenQiSystemPart.CloseHandler = delegate(object e, DPSelectedItemEventArgs s)
+            shenQiSystemPart.CloseHandler = delegate(object s, DPSelectedItemEventArgs e)
             {
-                if (s.IDType == 0)
+                if (e.IDType == 0)
                 {
                     CloseShenQiSystemPart();
                 }
@@ -470,9 +470,9 @@ public partial class PlayZone : BasePlayZone
             shenQiPropertyPart.IsShow(type, titleName, count, content);
             shenQiPropertyWindow.Body.Add(shenQiPropertyPart);
 
-            shenQiPropertyPart.CloseCallback = delegate(object e, DPSelectedItemEventArgs s)
+            shenQiPropertyPart.CloseCallback = delegate(object s, DPSelectedItemEventArgs e)
             {
-                if (s.IDType == 0)
+                if (e.IDType == 0)
                 {
                     CloseShenQiPropertyPart();
                 }
@@ -519,9 +519,9 @@ public partial class PlayZone : BasePlayZone
             armyCaiJiPart = U3DUtils.NEW<ArmyCaiJiPart>();
             armyCaiJiActivityWindow.Body.Add(armyCaiJiPart);
 
-            armyCaiJiPart.CloseHandler = delegate(object e, DPSelectedItemEventArgs s)
+            armyCaiJiPart.CloseHandler = delegate(object s, DPSelectedItemEventArgs e)
             {
-                if (s.IDType == 0)
+                if (e.IDType == 0)
                 {
                     CloseArmyCaiJiPart();
                 }
@@ -584,9 +584,9 @@ public partial class PlayZone : BasePlayZone
             mZhanMengHongBaoPart = U3DUtils.NEW<ZhanMengHongBaoPart>();
             mZhanMengHongBaoWindow.Body.Add(mZhanMengHongBaoPart);
             mZhanMengHongBaoPart.SetIsFirstOpenHongBaoWindow(isFirstOpen);
-            mZhanMengHongBaoPart.CloseHandler = delegate(object e, DPSelectedItemEventArgs s)
+            mZhanMengHongBaoPart.CloseHandler = delegate(object s, DPSelectedItemEventArgs e)
                 {
-                    if (s.IDType == 0)
+                    if (e.IDType == 0)
                     {
                         CloseZhanMengHongBaoPart();
                     }
@@ -637,9 +637,9 @@ public partial class PlayZone : BasePlayZone
             mChaiHongBaoPart = U3DUtils.NEW<ChaiHongBaoPart>();
             mChaiHongBaoPartWindow.Body.Add(mChaiHongBaoPart);
             mChaiHongBaoPart.NotifyInitDataByServerData(data);
-            mChaiHongBaoPart.CloseHandler = delegate(object e, DPSelectedItemEventArgs s)
+            mChaiHongBaoPart.CloseHandler = delegate(object s, DPSelectedItemEventArgs e)
             {
-                if (s.IDType == 0)
+                if (e.IDType == 0)
                 {
                     CloseChaiHongBaoPart();
                 }
@@ -687,9 +687,9 @@ public partial class PlayZone : BasePlayZone
             mHongBaoDetailsPart = U3DUtils.NEW<HongBaoDetailsPart>();
             mHongBaoDetailsPartWindow.Body.Add(mHongBaoDetailsPart);
             mHongBaoDetailsPart.NotifyInitDataByServerData(data);
-            mHongBaoDetailsPart.CloseHandler = delegate(object e, DPSelectedItemEventArgs s)
+            mHongBaoDetailsPart.CloseHandler = delegate(object s, DPSelectedItemEventArgs e)
             {
-                if (s.IDType == 0)
+                if (e.IDType == 0)
                 {
                     CloseHongBaoDetailsPart();
                 }

@@ -229,21 +229,21 @@ public partial class PlayZone : BasePlayZone,ISystemHelpPart
         };
         m_IdBingingPart = U3DUtils.NEW<IdBingingPart>();
         IDBindingWindow.Body.Add(m_IdBingingPart);
-        var isbn = Global.IsBinding;
+        var isBound = Global.IsBinding;
 
         // The close button, the part's own close event and the window close all route to one
         // method, which is safe to call repeatedly because it checks the part first.
-        m_IdBingingPart.m_CloseBtn.MouseLeftButtonUp = delegate(object e, AldaRix.GameEngine.SilverLight.MouseEvent s)
+        m_IdBingingPart.m_CloseBtn.MouseLeftButtonUp = delegate(object s, AldaRix.GameEngine.SilverLight.MouseEvent e)
         {
             CloseIDBindingWindow();
         };
-        m_IdBingingPart.ChildWindowClose = delegate(object e, EventArgs s)
+        m_IdBingingPart.ChildWindowClose = delegate(object s, EventArgs e)
         {
             CloseIDBindingWindow();
             return true;
         };
         // BtnType 1 is used when the account is already bound and 0 otherwise.
-        if (isbn)
+        if (isBound)
         {
             m_IdBingingPart.BtnType = 1;
         }
@@ -351,16 +351,16 @@ public partial class PlayZone : BasePlayZone,ISystemHelpPart
             GoodsData gd = Global.GetGoodsDataByDbID(dbid);
             if (gd != null)
             {
-                int categoriygoo = Global.GetCategoriyByGoodsID(gd.GoodsID);
+                int categoriy = Global.GetCategoriyByGoodsID(gd.GoodsID);
                 // Category maps to type as 8 to 1, 24 to 0, 25 to 2 and 26 to 3; for example a
                 // goods item of category 25 opens the wardrobe with SetType(2).
-                if (categoriygoo == 8)
+                if (categoriy == 8)
                     type = 1;
-                else if (categoriygoo == 24)
+                else if (categoriy == 24)
                     type = 0;
-                else if (categoriygoo == 25)
+                else if (categoriy == 25)
                     type = 2;
-                else if (categoriygoo == 26)
+                else if (categoriy == 26)
                     type = 3;
             }
         }
@@ -368,7 +368,7 @@ public partial class PlayZone : BasePlayZone,ISystemHelpPart
         // choice when it first shows.
         _FashionWardrobePart.SetType(type);
         _FashionWardrobePartwindow.Body.Add(_FashionWardrobePart);
-        _FashionWardrobePart.Hander = delegate(object e, DPSelectedItemEventArgs s)
+        _FashionWardrobePart.Hander = delegate(object s, DPSelectedItemEventArgs e)
         {
            CloseFashionWardrobePart();
         };
