@@ -63,7 +63,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
 	private List<Vector2> PanelPosionList;
 
-	private float[] lastF12Time;
+	private float[] lastF1Time;
 
 	private Dictionary<string, Action<string[]>> ActionDict;
 
@@ -73,12 +73,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		// keep these values, so a resolution change only takes effect after off() and the next F1.
 		// For example, a 1920-pixel width gives _width = 614, and _width * 3 / 10 = 184 pixels for
 		// a field.
-		int _getMaxY = Screen.height / 20;
-		int _getMinX = Screen.width * 33 / 100;
-		int _left = Screen.width / 50;
-		int _top = Screen.height / 20;
 		int _width = Screen.width * 32 / 100;
-		int _height = Screen.height * 7 / 8;
 		// Each entry draws its own IMGUI controls and runs on every GUI pass while its panel is
 		// shown. Code outside a Button check therefore runs every frame, not once per click.
 		this.ActionDict["日志开关"] = delegate(string[] nTransferString)
@@ -89,19 +84,19 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		{
 			if (GUILayout.Button("刷掉落物品", new GUILayoutOption[0]))
 			{
-				int value = UnityEngine.Random.Range(0, 100000);
-				int value2 = UnityEngine.Random.Range(0, 100000);
+				int lootID1 = UnityEngine.Random.Range(0, 100000);
+				int lootID2 = UnityEngine.Random.Range(0, 100000);
 				PlayZone.loadLoot = new List<int[]>
 				{
 					new int[]
 					{
-						value,
+						lootID1,
 						Global.GetRandomNumber(29020001, 29020003 + 1),
 						0
 					},
 					new int[]
 					{
-						value2,
+						lootID2,
 						Global.GetRandomNumber(29020001, 29020003 + 1),
 						0
 					}
@@ -153,10 +148,10 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         {
             if (GUILayout.Button("新装备提示", new GUILayoutOption[0]))
             {
-                double num = Global.GMNewGoodsCheck(Global.GetMainPlayer());
+                double checkValue = Global.GMNewGoodsCheck(Global.GetMainPlayer());
                 // The gift threshold is the GM check value minus 100, for example 850 becomes 750.
                 // The qualification config is reloaded right after.
-                Global.ROLE_LEVELUP_GIFT_VALUE = num - 100.0;
+                Global.ROLE_LEVELUP_GIFT_VALUE = checkValue - 100.0;
                 ConfigQualification.InitConfigQualification();
                 bool hasValue = false;
                 for (int k = 0; k <= 13; k++)
@@ -167,7 +162,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
                     if ((k >= 8 && k <= 11) || (k >= 14 && k <= 18))
                     {
                         GoodsData equipByCategoriy = AldaRix.GameEngine.Logic.Global.GetEquipByCategoriy(AldaRix.GameEngine.Logic.Global.Data.roleData, equipCategoriyByEquipIndex);
-                        if (null != equipByCategoriy && AldaRix.GameEngine.Logic.Global.CalcEquipValue(equipByCategoriy, ref hasValue) >= num)
+                        if (null != equipByCategoriy && AldaRix.GameEngine.Logic.Global.CalcEquipValue(equipByCategoriy, ref hasValue) >= checkValue)
                         {
                             int good_Type = sprite.GetGood_Type(equipByCategoriy.GJob, equipCategoriyByEquipIndex, Global.GetSpriteJob());
                             GameInstance.Game.SendEquipHintCmd(good_Type, equipByCategoriy.Quality, 1, null);
@@ -193,11 +188,11 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		{
 			if (GUILayout.Button("临时技能列表", new GUILayoutOption[0]))
 			{
-				string[] value = TestGUIData.TempSkil.Split(new char[]
+				string[] skillIDs = TestGUIData.TempSkil.Split(new char[]
 				{
 					','
 				});
-				string[] value2 = TestGUIData.TempSkilLv.Split(new char[]
+				string[] skillLevels = TestGUIData.TempSkilLv.Split(new char[]
 				{
 					','
 				});
@@ -205,17 +200,17 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				// Empty entries are skipped. Each ID pairs with the level at the same position, so
 				// the level list needs at least as many entries as the ID list. Non-numeric text
 				// throws in int.Parse.
-				for (int k = 0; k < value.Length; k++)
+				for (int k = 0; k < skillIDs.Length; k++)
 				{
-					if (!string.IsNullOrEmpty(value[k]))
+					if (!string.IsNullOrEmpty(skillIDs[k]))
 					{
-						int num = int.Parse(value[k]);
-						if (num > 0)
+						int skillID = int.Parse(skillIDs[k]);
+						if (skillID > 0)
 						{
 							SkillData skillData = new SkillData();
-							skillData.DbID = num;
-							skillData.SkillID = num;
-							skillData.SkillLevel = int.Parse(value2[k]);
+							skillData.DbID = skillID;
+							skillData.SkillID = skillID;
+							skillData.SkillLevel = int.Parse(skillLevels[k]);
 							list.Add(skillData);
 						}
 					}
@@ -229,15 +224,15 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		{
 			if (GUILayout.Button("战力变化", new GUILayoutOption[0]))
 			{
-				int num2 = UnityEngine.Random.Range(0, 100000);
-				int num3 = UnityEngine.Random.Range(0, 100000);
-				if ((num2 + num3) % 2 == 5)
+				int zhanLi = UnityEngine.Random.Range(0, 100000);
+				int oldZhanLi = UnityEngine.Random.Range(0, 100000);
+				if ((zhanLi + oldZhanLi) % 2 == 5)
 				{
-					SystemHelpPart.ZhanLiChangeTo(num2, num3);
+					SystemHelpPart.ZhanLiChangeTo(zhanLi, oldZhanLi);
 				}
 				else
 				{
-					SystemHelpPart.ZhanLiChangeTo(num2, -1);
+					SystemHelpPart.ZhanLiChangeTo(zhanLi, -1);
 				}
 			}
 		};
@@ -285,59 +280,54 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		{
 			if (GUILayout.Button("显示内存", new GUILayoutOption[0]))
 			{
-				object[] array = Resources.FindObjectsOfTypeAll(typeof(Texture));
-				double num = 0.0;
-				object[] array2 = array;
-				for (int k = 0; k < array2.Length; k++)
+				object[] textures = Resources.FindObjectsOfTypeAll(typeof(Texture));
+				double totalTextureSize = 0.0;
+				for (int k = 0; k < textures.Length; k++)
 				{
-					Texture texture = (Texture)array2[k];
-					int num2 = Profiler.GetRuntimeMemorySize(texture);
-					num += (double)num2;
+					Texture texture = (Texture)textures[k];
+					int textureSize = Profiler.GetRuntimeMemorySize(texture);
+					totalTextureSize += textureSize;
 					// Integer division keeps only whole megabytes, so only textures of 1 MB or
 					// more are logged individually. The total is still summed in doubles over all
 					// textures.
-					if (num2 / 1024 / 1024 >= 1)
+					if (textureSize / 1024 / 1024 >= 1)
 					{
-						MUDebug.Log<string>("Texture object " + texture.name + " using: " + num2 / 1024 / 1024 + "M");
+						MUDebug.Log<string>("Texture object " + texture.name + " using: " + textureSize / 1024 / 1024 + "M");
 					}
 				}
-				MUDebug.Log<string>("TotalTextureSize:" + num / 1024.0 / 1024.0);
-				object[] array3 = Resources.FindObjectsOfTypeAll<Mesh>();
-				double num3 = 0.0;
-				object[] array4 = array3;
-				for (int k = 0; k < array4.Length; k++)
+				MUDebug.Log<string>("TotalTextureSize:" + totalTextureSize / 1024.0 / 1024.0);
+				object[] meshes = Resources.FindObjectsOfTypeAll<Mesh>();
+				double totalMeshSize = 0.0;
+				for (int k = 0; k < meshes.Length; k++)
 				{
-					Mesh obj = (Mesh)array4[k];
-					num3 += (double)Profiler.GetRuntimeMemorySize(obj);
+					Mesh mesh = (Mesh)meshes[k];
+					totalMeshSize += Profiler.GetRuntimeMemorySize(mesh);
 				}
-				MUDebug.Log<string>("totalMeshSize:" + num3 / 1024.0 / 1024.0);
-				object[] array5 = Resources.FindObjectsOfTypeAll<AudioClip>();
-				double num4 = 0.0;
-				object[] array6 = array5;
-				for (int k = 0; k < array6.Length; k++)
+				MUDebug.Log<string>("totalMeshSize:" + totalMeshSize / 1024.0 / 1024.0);
+				object[] clips = Resources.FindObjectsOfTypeAll<AudioClip>();
+				double totalAudioSize = 0.0;
+				for (int k = 0; k < clips.Length; k++)
 				{
-					AudioClip obj2 = (AudioClip)array6[k];
-					num4 += (double)Profiler.GetRuntimeMemorySize(obj2);
+					AudioClip clip = (AudioClip)clips[k];
+					totalAudioSize += Profiler.GetRuntimeMemorySize(clip);
 				}
-				MUDebug.Log<string>("totalAudioSize:" + num4 / 1024.0 / 1024.0);
-				object[] array7 = Resources.FindObjectsOfTypeAll<Animation>();
-				double num5 = 0.0;
-				object[] array8 = array7;
-				for (int k = 0; k < array8.Length; k++)
+				MUDebug.Log<string>("totalAudioSize:" + totalAudioSize / 1024.0 / 1024.0);
+				object[] animations = Resources.FindObjectsOfTypeAll<Animation>();
+				double totalAnimationSize = 0.0;
+				for (int k = 0; k < animations.Length; k++)
 				{
-					Animation obj3 = (Animation)array8[k];
-					num5 += (double)Profiler.GetRuntimeMemorySize(obj3);
+					Animation animation = (Animation)animations[k];
+					totalAnimationSize += Profiler.GetRuntimeMemorySize(animation);
 				}
-				MUDebug.Log<string>("totalAnimationsSize:" + num5 / 1024.0 / 1024.0);
-				object[] array9 = Resources.FindObjectsOfTypeAll<Material>();
-				double num6 = 0.0;
-				object[] array10 = array9;
-				for (int k = 0; k < array10.Length; k++)
+				MUDebug.Log<string>("totalAnimationsSize:" + totalAnimationSize / 1024.0 / 1024.0);
+				object[] materials = Resources.FindObjectsOfTypeAll<Material>();
+				double totalMaterialSize = 0.0;
+				for (int k = 0; k < materials.Length; k++)
 				{
-					Material obj4 = (Material)array10[k];
-					num6 += (double)Profiler.GetRuntimeMemorySize(obj4);
+					Material material = (Material)materials[k];
+					totalMaterialSize += Profiler.GetRuntimeMemorySize(material);
 				}
-				MUDebug.Log<string>("totalMaterialSize:" + num6 / 1024.0 / 1024.0);
+				MUDebug.Log<string>("totalMaterialSize:" + totalMaterialSize / 1024.0 / 1024.0);
 				// A collection runs before the Mono sizes are read, so the used size reflects live
 				// objects rather than uncollected garbage.
 				GC.Collect();
@@ -410,7 +400,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				int maxDailyActiveNumByType = Global.GetMaxDailyActiveNumByType(DailyActiveTypes.Task);
 				// This is the number of task completions left before the upper limit: the limit
 				// from GetMacheTaskNumUL minus today's count.
-				int num = Global.GetMacheTaskNumUL() - curDailyActiveNumByType;
+				int remainingTasks = Global.GetMacheTaskNumUL() - curDailyActiveNumByType;
 				ComcfgItem comcfgItem = CacheSetManager.GetInstance().DBManager.RunDBCommand<int, ComcfgItem>(SqlCommandIndex.GetComCfgItem, 28);
 				int prestigeExchangeRate = ComputationUtil.GetPrate(comcfgItem);
 				List<GoodsPackItem> list = new List<GoodsPackItem>
@@ -433,12 +423,12 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 					list2.Add(goods);
 				}
 				List<GoodsPackItem> taskGoodsAwardList = CacheSetManager.GetInstance().MObjCacheMgr.GetTaskGoodsAwardList(364);
-				int num2 = 7;
+				int extend = 7;
 				// extend is 7 normally and 1 once the daily cap is reached or no completions
 				// remain.
-				if (curDailyActiveNumByType >= maxDailyActiveNumByType || num <= 0)
+				if (curDailyActiveNumByType >= maxDailyActiveNumByType || remainingTasks <= 0)
 				{
-					num2 = 1;
+					extend = 1;
 				}
 				TaskExchOpCmdData cmdData = new TaskExchOpCmdData
 				{
@@ -446,7 +436,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 					opType = 15,
 					taskID = 364,
 					taskClass = 5,
-					extend = num2,
+					extend = extend,
 					stepID = 4,
 					npcID = 77,
 					taskAdmirableInfo = new TaskAdmirableInformaiton
@@ -465,8 +455,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				// addGoodsList is null in the initializer above and is built here as two groups:
 				// the fixed 20 × 10000015 and the ten generated items.
 				cmdData.taskAdmirableInfo.addGoodsList = new List<List<GoodsPackItem>>();
-				List<GoodsPackItem> item = new List<GoodsPackItem>();
-				item = new List<GoodsPackItem>
+				List<GoodsPackItem> item = new List<GoodsPackItem>
 				{
 					new GoodsPackItem
 					{
@@ -558,24 +547,24 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		{
 			TestGUIData.Damage = UnityEngine.GUILayout.TextField(TestGUIData.Damage, 9, new GUILayoutOption[]
 			{
-				GUILayout.Width((float)(_width * 3 / 10))
+				GUILayout.Width(_width * 3 / 10)
 			});
 			if (GUILayout.Button("伤害数字", new GUILayoutOption[0]))
 			{
 				// An empty field means -1. Zero replaces the field with a random value in
 				// 1–1,997,999, which is used from the next click on.
-				int num = (TestGUIData.Damage == string.Empty) ? -1 : int.Parse(TestGUIData.Damage);
-				if (num == 0)
+				int damage = (TestGUIData.Damage == string.Empty) ? -1 : int.Parse(TestGUIData.Damage);
+				if (damage == 0)
 				{
 					TestGUIData.Damage = ((float)UnityEngine.Random.Range(1, 1998000)).ToString();
 				}
-				int _getMaxY2 = (int)(Global.MainCamera.transform.position.y + 200f);
-				int _getMinX2 = (int)(Global.MainCamera.transform.position.x - 20f);
+				int posZ = (int)(Global.MainCamera.transform.position.y + 200f);
+				int posX = (int)(Global.MainCamera.transform.position.x - 20f);
 				UIDamageCIFNumber uIDamageCIFNumber = null;
 				ScreenPoint screenPoint = MiniMapManager.WorldToGridPos(new ScreenPoint((int)RedPocketManager.GetInstance().transform.position.x, (int)RedPocketManager.GetInstance().transform.position.z));
 				// The shown number packs the grid position into the damage. For example, damage
 				// 500 at grid (3, 7) gives 500 + 300 + 7 = 807.
-				int num2 = num + screenPoint.X * 100 + screenPoint.Y;
+				int shownDamage = damage + screenPoint.X * 100 + screenPoint.Y;
 				if (DamageNumberManager.ShowDamageMode == 0)
 				{
 					GameSceneObject player = Global.GetMainPlayerPreSprite();
@@ -584,21 +573,21 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 					{
 						player = gSprite.PreObject;
 					}
-					uIDamageCIFNumber = UIDamageCIFNumberMgr.ShowAttackDamage(DamageType.Player, num2, result.EnhanceMiss, player);
+					uIDamageCIFNumber = UIDamageCIFNumberMgr.ShowAttackDamage(DamageType.Player, shownDamage, result.EnhanceMiss, player);
 				}
 				else
 				{
 					// The popup is placed at a fixed height of 100, offset 20 left and 200 forward
 					// of the camera position.
-					Vector3 pos = new Vector3((float)_getMinX2, 100f, (float)_getMaxY2);
+					Vector3 pos = new Vector3(posX, 100f, posZ);
 					// Player and monster styles are chosen with equal odds.
 					if (RandomNumber.GetNextNumber(0, 100) > 50)
 					{
-						uIDamageCIFNumber = UIDamageCIFNumberMgr.ShowAttackDamage(DamageType.Player, num2, result.EnhanceMiss, pos);
+						uIDamageCIFNumber = UIDamageCIFNumberMgr.ShowAttackDamage(DamageType.Player, shownDamage, result.EnhanceMiss, pos);
 					}
 					else
 					{
-						uIDamageCIFNumber = UIDamageCIFNumberMgr.ShowAttackDamage(DamageType.Monster, num2, 0, pos);
+						uIDamageCIFNumber = UIDamageCIFNumberMgr.ShowAttackDamage(DamageType.Monster, shownDamage, 0, pos);
 					}
 				}
 				if (null != uIDamageCIFNumber)
@@ -753,19 +742,19 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		{
 			if (GUILayout.Button("设置时间", new GUILayoutOption[0]))
 			{
-				int num = (TestGUIData.ClientHour == "") ? -1 : int.Parse(TestGUIData.ClientHour);
-				int num2 = (TestGUIData.ClientMinute == "") ? -1 : int.Parse(TestGUIData.ClientMinute);
+				int hour = (TestGUIData.ClientHour == "") ? -1 : int.Parse(TestGUIData.ClientHour);
+				int minute = (TestGUIData.ClientMinute == "") ? -1 : int.Parse(TestGUIData.ClientMinute);
 				// Only hours 0–23 and minutes 0–59 freeze the clock. Empty fields parse as -1 and
 				// resume the real clock. Non-numeric text throws in int.Parse before this check.
 				// For example, 13 and 30 freeze the clock at today 13:30 local time.
-				if (num >= 0 && num < 24 && num2 >= 0 && num2 < 60)
+				if (hour >= 0 && hour < 24 && minute >= 0 && minute < 60)
 				{
 					DateTime value = DateTime.Now;
 					// Date drops the time of day, so the hour and minute are added to today's
 					// midnight.
 					value = value.Date;
-					value = value.AddHours((double)num);
-					value = value.AddMinutes((double)num2);
+					value = value.AddHours(hour);
+					value = value.AddMinutes(minute);
 					// The system clock is stopped before the temporary time is set, so the clock
 					// does not move on from the new value.
 					MyTmpTimer.StopSystemTime();
@@ -831,20 +820,18 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				}
 				else
 				{
-					long num = (long)Global.SafeConvertToInt32(TestGUIData.ClienLocalTimeSubServerTime);
+					long offset = Global.SafeConvertToInt32(TestGUIData.ClienLocalTimeSubServerTime);
 					if (TestGUIData.ClienLocalTimeSubServerTimeMinus == "1")
 					{
 						// The offset is in 100-nanosecond ticks. A flag of "1" reads the value as
 						// minutes and adds value × 60 × 10,000,000. Any other flag reads it as
 						// seconds. For example, 5 minutes adds 3,000,000,000 ticks, and 5 seconds
 						// adds 50,000,000.
-						long localTimeSubServerTime = TimeManager.LocalTimeSubServerTime + num * 60L * 10000000L;
-						Global.SetLocalTimeSubServerTime(localTimeSubServerTime);
+						Global.SetLocalTimeSubServerTime(TimeManager.LocalTimeSubServerTime + offset * TimeSpan.TicksPerMinute);
 					}
 					else
 					{
-						long localTimeSubServerTime2 = TimeManager.LocalTimeSubServerTime + num * 10000000L;
-						Global.SetLocalTimeSubServerTime(localTimeSubServerTime2);
+						Global.SetLocalTimeSubServerTime(TimeManager.LocalTimeSubServerTime + offset * TimeSpan.TicksPerSecond);
 					}
 				}
 			}
@@ -860,13 +847,13 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			TestGUIData.UnityTimeScale = UnityEngine.GUILayout.TextField(TestGUIData.UnityTimeScale, new GUILayoutOption[0]);
 			if (GUILayout.Button("加速方式1", new GUILayoutOption[0]))
 			{
-				float num;
-				if (float.TryParse(TestGUIData.UnityTimeScale, out num))
+				float scale;
+				if (float.TryParse(TestGUIData.UnityTimeScale, out scale))
 				{
 					// The scale is rounded to two decimals, and the field is rewritten with the
 					// value actually applied. For example, "1.256" becomes 1.26.
-					num = (float)Math.Round((double)num, 2);
-					UnityEngine.Time.timeScale = num;
+					scale = (float)Math.Round(scale, 2);
+					UnityEngine.Time.timeScale = scale;
 					TestGUIData.UnityTimeScale = UnityEngine.Time.timeScale.ToString();
 				}
 			}
@@ -893,16 +880,16 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		{
 			if (GUILayout.Button("功能开启", new GUILayoutOption[0]))
 			{
-				string text = string.Empty;
+				string openNames = string.Empty;
 				// Categories 2–26 are checked against the main task progress. Icon states 0–28 are
 				// then shown under IDs 301–329.
 				for (int k = 2; k <= 26; k++)
 				{
 					if (this.IsCanOpenCategoryByMainTaskID(k))
 					{
-						text = string.Concat(new object[]
+						openNames = string.Concat(new object[]
 						{
-							text,
+							openNames,
 							MainStateUI.GetDailyActiveShowName(k),
 							"|"
 						});
@@ -912,17 +899,17 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				{
 					if (IconStateManager.IsOpen(l))
 					{
-						text = text + MainStateUI.GetDailyActiveShowName(l + 301) + "|";
+						openNames = openNames + MainStateUI.GetDailyActiveShowName(l + 301) + "|";
 					}
 				}
 				// Each name ends with "|". The last separator is removed, and a notice is sent
 				// only when something was collected.
-				if (!string.IsNullOrEmpty(text) && text.Length > 1)
+				if (!string.IsNullOrEmpty(openNames) && openNames.Length > 1)
 				{
-					text = text.Substring(0, text.Length - 1);
-					SysNoticeManager.Instance.SetNotice(SysNoticeType.Normal, 0, text, string.Empty, true, false);
+					openNames = openNames.Substring(0, openNames.Length - 1);
+					SysNoticeManager.Instance.SetNotice(SysNoticeType.Normal, 0, openNames, string.Empty, true, false);
 				}
-				text = string.Empty;
+				openNames = string.Empty;
 				this.menuSegmentCount = 0;
 			}
 		};
@@ -931,13 +918,13 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			if (GUILayout.Button("设置等级", new GUILayoutOption[0]))
 			{
 				// The level applied is the job's maximum, clamped to ConfigManager.MaxLevel.
-				int num = (TestGUIData.UserLevel == "") ? 1 : int.Parse(TestGUIData.UserLevel);
-				num = Global.GetMaxLevel(Global.GetUserJob(Global.GetMainPlayer().SPRITE_OBJECT));
-				if (num > ConfigManager.MaxLevel)
+				int level = (TestGUIData.UserLevel == "") ? 1 : int.Parse(TestGUIData.UserLevel);
+				level = Global.GetMaxLevel(Global.GetUserJob(Global.GetMainPlayer().SPRITE_OBJECT));
+				if (level > ConfigManager.MaxLevel)
 				{
-					num = ConfigManager.MaxLevel;
+					level = ConfigManager.MaxLevel;
 				}
-				Global.Data.roleData.Level = num;
+				Global.Data.roleData.Level = level;
 				Super.HintMainText(Global.GetLang("客户端等级 = ") + Global.Data.roleData.Level, 10, 3);
 			}
 		};
@@ -945,16 +932,15 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		{
 			if (GUILayout.Button("升级到等级", new GUILayoutOption[0]))
 			{
-				int num = (TestGUIData.LevelupTo == "") ? 1 : int.Parse(TestGUIData.LevelupTo);
+				int targetLevel = (TestGUIData.LevelupTo == "") ? 1 : int.Parse(TestGUIData.LevelupTo);
 				// The target is clamped to the configured maximum, and an empty field means 1. The
 				// loop ends only when ResetMaxLevel has raised Level to the target.
-				num = Math.Min(ConfigManager.MaxLevel, num);
-				while (Global.Data.roleData.Level < num)
+				targetLevel = Math.Min(ConfigManager.MaxLevel, targetLevel);
+				while (Global.Data.roleData.Level < targetLevel)
 				{
 					// Experience for the current level is added before the level is advanced, so
 					// the total matches having earned each level in turn.
-					double num2 = (double)AldaRix.GameEngine.Logic.Global.GetLevelUpExperience(Global.Data.roleData.Job, Global.Data.roleData.Level);
-					Global.Data.roleData.Experience += num2;
+					Global.Data.roleData.Experience += AldaRix.GameEngine.Logic.Global.GetLevelUpExperience(Global.Data.roleData.Job, Global.Data.roleData.Level);
 					Global.Data.roleData.Level = Global.ResetMaxLevel(Global.Data.roleData.Level, Global.GetUserJob(Global.GetMainPlayer().SPRITE_OBJECT));
 				}
 				Super.HintMainText(Global.GetLang("客户端等级 = ") + Global.Data.roleData.Level, 10, 3);
@@ -975,7 +961,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 			if (GUILayout.Button("点击NPC", new GUILayoutOption[0]))
 			{
-				int num = (TestGUIData.ClickNPCID == "") ? 0 : int.Parse(TestGUIData.ClickNPCID);
+				int npcID = (TestGUIData.ClickNPCID == "") ? 0 : int.Parse(TestGUIData.ClickNPCID);
 				int mapCode = Global.Data.GameScene.GetMapCode();
 				// A negative scene map code falls back to the role's stored map code.
 				if (mapCode < 0)
@@ -985,7 +971,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				List<int> list = new List<int>();
 				// An NPC ID of 0 or less (an empty field gives 0) loads every NPC listed in the
 				// current map's NPC file.
-				if (num <= 0)
+				if (npcID <= 0)
 				{
 					string filePath = this.mMapDataPath + "NPC/" + mapCode + ".xml";
 					XElement xml = Global.GetXml(filePath);
@@ -1005,19 +991,18 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				}
 				else
 				{
-					list.Add(num);
+					list.Add(npcID);
 				}
 				for (int k = 0; k < list.Count; k++)
 				{
-					num = list[k];
+					npcID = list[k];
 					Global.Data.RecvNotifyMovingResult(Global.GetMainPlayerPreSprite().GSprite, Global.MAIN_ROLE_NAME, AldaRix.GameEngine.Scene.Tools.Direction.Down.ToState(), 13, 0);
-					GameSceneObject gameSceneObject = Global.AddSpriteObject(new WCPoint(Global.Data.roleData.PosX, Global.Data.roleData.PosY), num, GSpriteTypes.NPC, -1, 30, null, 0, 0, 60);
+					GameSceneObject gameSceneObject = Global.AddSpriteObject(new WCPoint(Global.Data.roleData.PosX, Global.Data.roleData.PosY), npcID, GSpriteTypes.NPC, -1, 30, null, 0, 0, 60);
 					// Between NPCs, though not after the last, the AutoContinue setting makes the
 					// current thread wait 2000 ms. The whole GUI frame is held for that time.
 					if (k != list.Count - 1 && list.Count > 1)
 					{
-						bool flag = GameInstance.Config.Read<bool>("AutoContinue");
-						if (flag)
+						if (GameInstance.Config.Read<bool>("AutoContinue"))
 						{
 							MUDebug.Log<string>("NPCID Flag:" + k);
 							AldaRix.GameFramework.ResourceSystem.ResourcesManager.GetInstance().AsyncLoadSingleResource("/Event/asb_button_touch", 12, null);
@@ -1029,7 +1014,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			}
 			TestGUIData.ClickNPCID = UnityEngine.GUILayout.TextField(TestGUIData.ClickNPCID, 9, new GUILayoutOption[]
 			{
-				GUILayout.Width((float)(_width * 2 / 10))
+				GUILayout.Width(_width * 2 / 10)
 			});
 			GUILayout.EndHorizontal();
 		};
@@ -1042,7 +1027,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			}
 			TestGUIData.FxSceneID = UnityEngine.GUILayout.TextField(TestGUIData.FxSceneID, 4, new GUILayoutOption[]
 			{
-				GUILayout.Width((float)(_width * 2 / 10))
+				GUILayout.Width(_width * 2 / 10)
 			});
 			GUILayout.EndHorizontal();
 		};
@@ -1055,7 +1040,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			}
 			TestGUIData.FxUIID = UnityEngine.GUILayout.TextField(TestGUIData.FxUIID, 4, new GUILayoutOption[]
 			{
-				GUILayout.Width((float)(_width * 2 / 10))
+				GUILayout.Width(_width * 2 / 10)
 			});
 			GUILayout.EndHorizontal();
 		};
@@ -1064,13 +1049,13 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			if (GUILayout.Button("减少耐久", new GUILayoutOption[0]))
 			{
 				int categoriyIndex = (TestGUIData.CategoriyIndex == "") ? Global.GetMainPlayerPreSprite().CategoriyIndex : int.Parse(TestGUIData.CategoriyIndex);
-				int num = (TestGUIData.ReduceDurPro == "") ? 101 : int.Parse(TestGUIData.ReduceDurPro);
+				int reducePercent = (TestGUIData.ReduceDurPro == "") ? 101 : int.Parse(TestGUIData.ReduceDurPro);
 				int equipIndexByEquipCategoriy = Global.GetEquipIndexByEquipCategoriy(categoriyIndex);
-				int num2 = 0;
-				GoodsData goodsDataByEquipIndex = Global.GetGoodsDataByEquipIndex(equipIndexByEquipCategoriy, out num2);
+				int bagIndex = 0;
+				GoodsData goodsDataByEquipIndex = Global.GetGoodsDataByEquipIndex(equipIndexByEquipCategoriy, out bagIndex);
 				if (null != goodsDataByEquipIndex)
 				{
-					Global.UpdateEquipProperties(goodsDataByEquipIndex, 773, num);
+					Global.UpdateEquipProperties(goodsDataByEquipIndex, Global.EquipPropStrongReduce, reducePercent);
 				}
 			}
 		};
@@ -1084,7 +1069,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			}
 			TestGUIData.HJLevel = UnityEngine.GUILayout.TextField(TestGUIData.HJLevel, new GUILayoutOption[]
 			{
-				GUILayout.Width((float)(_width * 2 / 10))
+				GUILayout.Width(_width * 2 / 10)
 			});
 			GUILayout.EndHorizontal();
 		};
@@ -1180,7 +1165,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			if (GUILayout.Button("刷饱食度", new GUILayoutOption[0]))
 			{
 				Global.Data.roleData.YaYunCishu = 0;
-				Global.Data.roleData.SaveTime = DateTime.Now.Ticks / 10000L;
+				Global.Data.roleData.SaveTime = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
 				// The count is cleared and then set again. SaveTime is stored in milliseconds,
 				// since ticks / 10000 converts 100-nanosecond ticks to ms.
 				Global.Data.roleData.YaYunCishu = 101;
@@ -1259,11 +1244,11 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			// The dungeon ID field holds up to 10 characters and the sequence field up to 4.
 			TestGUIData.FuBenID = UnityEngine.GUILayout.TextField(TestGUIData.FuBenID, 10, new GUILayoutOption[]
 			{
-				GUILayout.Width((float)(_width / 10))
+				GUILayout.Width(_width / 10)
 			});
 			TestGUIData.FuBenSeqID = UnityEngine.GUILayout.TextField(TestGUIData.FuBenSeqID, 4, new GUILayoutOption[]
 			{
-				GUILayout.Width((float)(_width / 10))
+				GUILayout.Width(_width / 10)
 			});
 			GUILayout.EndHorizontal();
 		};
@@ -1294,7 +1279,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				// 10000.
 				long ticks = DateTime.Now.Ticks;
 				StringBuilder stringBuilder = new StringBuilder();
-				int num = 0;
+				int matchCount = 0;
 				using (Dictionary<int, GoodVO>.Enumerator enumerator = ConfigGoods.GoodsXmlNodeDict.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
@@ -1304,7 +1289,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 						// text matches every item.
 						if (current.Value.Title.IndexOf(TestGUIData.FindGoodsName) >= 0)
 						{
-							num++;
+							matchCount++;
 							stringBuilder.Append(current.Key);
 							stringBuilder.Append(",");
 						}
@@ -1312,7 +1297,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				}
 				// TrimEnd with an empty array strips whitespace only, so the ID list keeps its
 				// trailing comma.
-				print(stringBuilder.ToString().TrimEnd(new char[0]) + "    " + num + "    " + (DateTime.Now.Ticks - ticks) / 10000L);
+				print(stringBuilder.ToString().TrimEnd(new char[0]) + "    " + matchCount + "    " + (DateTime.Now.Ticks - ticks) / TimeSpan.TicksPerMillisecond);
 			}
 			TestGUIData.FindGoodsName = UnityEngine.GUILayout.TextField(TestGUIData.FindGoodsName, 8, new GUILayoutOption[0]);
 			GUILayout.EndHorizontal();
@@ -1380,11 +1365,11 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 			if (GUILayout.Button("设置光幕", new GUILayoutOption[0]))
 			{
-				int num = LibExt.SafeToInt32(TestGUIData.GuangMuID, 0);
+				int guangMuID = LibExt.SafeToInt32(TestGUIData.GuangMuID, 0);
 				// A negative ID applies the state to every light screen.
-				if (num >= 0)
+				if (guangMuID >= 0)
 				{
-					Global.Data.GameScene.SetGuangMuState(num, LibExt.SafeToInt32(TestGUIData.GuangMuState, 0), true, -1);
+					Global.Data.GameScene.SetGuangMuState(guangMuID, LibExt.SafeToInt32(TestGUIData.GuangMuState, 0), true, -1);
 				}
 				else
 				{
@@ -1399,10 +1384,10 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		{
 			if (GUILayout.Button("设置活动次数", new GUILayoutOption[0]))
 			{
-				int num = LibExt.SafeToInt32(TestGUIData.DailyActive, 0);
-				if (num >= 0)
+				int dailyActivity = LibExt.SafeToInt32(TestGUIData.DailyActive, 0);
+				if (dailyActivity >= 0)
 				{
-					Global.Data.roleData.DailyActivity = num;
+					Global.Data.roleData.DailyActivity = dailyActivity;
 				}
 			}
 		};
@@ -1475,9 +1460,9 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 	/// space-separated number in TestGUIData.NPCID, trying at most 10,000,000 consecutive IDs.
 	/// Unparseable text starts the scan at 0.
 	/// </summary>
-	private string _CalNPCIDS(GSpriteTypes type)
+	private string CollectConfiguredIDs(GSpriteTypes type)
 	{
-		int num = (TestGUIData.NPCID.Split(new char[]
+		int startID = (TestGUIData.NPCID.Split(new char[]
 		{
 			' '
 		}).Length <= 0) ? 0 : LibExt.SafeToInt32(TestGUIData.NPCID.Split(new char[]
@@ -1487,7 +1472,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		List<int> list = new List<int>();
 		for (int i = 0; i < 10000000; i++)
 		{
-			int item = num + i;
+			int item = startID + i;
 			if (type == GSpriteTypes.Monster)
 			{
 				if (ConfigMonsters.MonsterXmlNode.ContainsKey(item))
@@ -1511,13 +1496,13 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				}
 			}
 		}
-		string text = string.Empty;
-		foreach (int num2 in list)
+		string ids = string.Empty;
+		foreach (int id in list)
 		{
 			// Each ID is followed by a space, so the result ends in a trailing space.
-			text = text + num2 + " ";
+			ids = ids + id + " ";
 		}
-		return text;
+		return ids;
 	}
 
 	public void OnF1new()
@@ -1548,16 +1533,16 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			// The array is sized to the ExtPropIndexes element count, so property index i maps to
 			// element i in file order. Entries whose Percent attribute is "1" get a "%" suffix.
 			PlayZone.propertyName = new string[xElementList.Count];
-			string str = string.Empty;
+			string description = string.Empty;
 			for (int i = 0; i < xElementList.Count; i++)
 			{
 				XElement xml = xElementList[i];
-				str = Global.GetXElementAttributeStr(xml, "Description");
+				description = Global.GetXElementAttributeStr(xml, "Description");
 				if (Global.GetXElementAttributeStr(xml, "Percent").Equals("1"))
 				{
-					str += "%";
+					description += "%";
 				}
-				PlayZone.propertyName[i] = str;
+				PlayZone.propertyName[i] = description;
 			}
 			TestGUIData.pkking = GetFormatRoleName(Global.Data.roleData) + string.Empty;
 			TestGUIData.luolan = Global.Data.roleData.Faction + string.Empty;
@@ -1566,11 +1551,11 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		// Presses less than 0.2 seconds after the last accepted one are ignored, so a held or
 		// bouncing key does not flip through several pages at once. The time is read from
 		// Time.realtimeSinceStartup, so a time scale set from this menu does not hold it.
-		if (Time.realtimeSinceStartup - lastF12Time[0] < 0.2f)
+		if (Time.realtimeSinceStartup - lastF1Time[0] < 0.2f)
 		{
 			return;
 		}
-		lastF12Time[0] = Time.realtimeSinceStartup;
+		lastF1Time[0] = Time.realtimeSinceStartup;
         //根据多次按F1的情况，调整显示不同的界面，首页和ActionDict中的内容
 		if (!showMenu)
 		{
@@ -1602,7 +1587,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		if (PanelIndex == 1)
 		{
             MUDebug.Log<string>("第一页GM不显示：2");
-			bool flag = false;
+			bool gmListChanged = false;
             //读取gmlist.txt文件，code就是txt里面的命令
 			if (File.Exists(UnityEngine.Application.dataPath + "/Resources/gmlist.txt"))
 			{
@@ -1610,17 +1595,17 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				// The file is hashed on every first-page press. It is re-parsed only when its
 				// bytes change, so the panel lists and their scroll positions survive reopening
 				// the menu.
-				string text = MD5Helper.get_md5_string(File.ReadAllBytes(UnityEngine.Application.dataPath + "/Resources/gmlist.txt"));
-				if (gmListMd5 != text)
+				string md5 = MD5Helper.get_md5_string(File.ReadAllBytes(UnityEngine.Application.dataPath + "/Resources/gmlist.txt"));
+				if (gmListMd5 != md5)
 				{
-                    MUDebug.Log<string>("第一页GM不显示：4----" + text);
-					gmListMd5 = text;
-					flag = true;
+                    MUDebug.Log<string>("第一页GM不显示：4----" + md5);
+					gmListMd5 = md5;
+					gmListChanged = true;
                     //读取gmlist.txt文件，code就是txt里面的命令
 					testcode = File.ReadAllLines(UnityEngine.Application.dataPath + "/Resources/gmlist.txt", Encoding.Default);
 				}
 			}
-			if (flag)
+			if (gmListChanged)
 			{
                 MUDebug.Log<string>("第一页GM不显示：5");
 				PanelPosionList.Clear();
@@ -1633,17 +1618,17 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				{
                     MUDebug.Log<string>("第一页GM不显示：6");
                     //测试脚本，以‘,’分割所有命令
-					string[] array = testcode[i].Split(new char[]
+					string[] fields = testcode[i].Split(new char[]
 					{
 						','
 					});
 					// A row is used only if its first comma field has at least two characters.
 					// Blank lines and one-character entries are skipped.
-					if (!string.IsNullOrEmpty(array[0]) && array[0].Length >= 2)
+					if (!string.IsNullOrEmpty(fields[0]) && fields[0].Length >= 2)
 					{
 						// "#panel" opens a new panel. The two parallel lists each get one entry
 						// per panel, and an index into one must stay valid in the other.
-						if (array[0] == "#panel")
+						if (fields[0] == "#panel")
 						{
                             //如果#panel则创建一个编辑页面
                             MUDebug.Log<string>("第一页GM不显示：7");
@@ -1651,16 +1636,16 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 							PanelItemlist.Add(list);
 							PanelPosionList.Add(default(Vector2));
 						}
-						else if (array[0][0] == '#')
+						else if (fields[0][0] == '#')
 						{
-							if (array[0].StartsWith("##"))
+							if (fields[0].StartsWith("##"))
 							{
 							}
 						}
 						else
 						{
 							//   命令的具体处理放在list里面
-							list.Add(array);
+							list.Add(fields);
 						}
 					}
 				}
@@ -1676,7 +1661,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 		GUILayout.Label(string.Empty, new GUILayoutOption[]
 		{
-			GUILayout.Height((float)h)
+			GUILayout.Height(h)
 		});
 		GUILayout.EndHorizontal();
 	}
@@ -1736,7 +1721,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         PanelItemlist = new List<List<string[]>>();
         PanelPosionList = new List<Vector2>();
         // 上次翻页时间从 -1 秒开始, 开场的第一次 F1 不被 0.2 秒的间隔挡住
-        lastF12Time = new float[] { -1f };
+        lastF1Time = new float[] { -1f };
     }
 
     /// <summary>

@@ -275,7 +275,7 @@ namespace Game.Tests
         {
             GmPanel.Open();
             Global.GoodsUsedTicksDict.Clear();
-            BufferData buffer = new BufferData { BufferID = 1, StartTime = DateTime.Now.Date.AddHours(12).Ticks / 10000, BufferSecs = 3600 };
+            BufferData buffer = new BufferData { BufferID = 1, StartTime = DateTime.Now.Date.AddHours(12).Ticks / TimeSpan.TicksPerMillisecond, BufferSecs = 3600 };
             TestGUIData.ClientHour = "12";
             TestGUIData.ClientMinute = "59";
             GmPanel.Click("设置时间");
@@ -518,7 +518,7 @@ namespace Game.Tests
                 Assert.Equal("0", server.NextFields(GameCmds.SendYaYunCiShu));
             }
             Assert.Equal((101, 1000, 101), (Global.Data.roleData.YaYunCishu, MainBottomUI.YaYunCiShu, Supply.YaYunCiShu));
-            Assert.InRange(DateTime.Now.Ticks / 10000L - Global.Data.roleData.SaveTime, 0, 60000);
+            Assert.InRange(DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond - Global.Data.roleData.SaveTime, 0, 60000);
         }
 
         // Only the platform app name "Test" credits a charge of 1-49,999 (ten ICASH each).
@@ -550,11 +550,11 @@ namespace Game.Tests
         [Theory]
         [InlineData(GSpriteTypes.Monster, "101 5", "101 205 ")]
         [InlineData(GSpriteTypes.NPC, "", "1 2 77 ")]
-        public void CalNPCIDS_ListsConfiguredIDsFromStart(GSpriteTypes type, string start, string ids)
+        public void CollectConfiguredIDs_ListsConfiguredIDsFromStart(GSpriteTypes type, string start, string ids)
         {
             PlayZone zone = GmPanel.Open(0);
             TestGUIData.NPCID = start;
-            MethodInfo cal = typeof(PlayZone).GetMethod("_CalNPCIDS", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo cal = typeof(PlayZone).GetMethod("CollectConfiguredIDs", BindingFlags.NonPublic | BindingFlags.Instance);
             Assert.Equal(ids, cal.Invoke(zone, new object[] { type }));
         }
 
