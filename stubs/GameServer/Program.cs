@@ -39,7 +39,7 @@ namespace GameServerStub
                     GameCmds cmd = (GameCmds)reader.ReadInt32();
                     byte kind = reader.ReadByte();
                     byte[] body = reader.ReadBytes(length - 5);
-                    Console.WriteLine(who + " " + cmd + "(" + (int)cmd + ") " + (0 == kind ? "fields: " + Encoding.UTF8.GetString(body) : DescribeProto(body)));
+                    Console.WriteLine(who + " " + cmd + "(" + (int)cmd + ") " + (GameClient.TextBody == kind ? "fields: " + Encoding.UTF8.GetString(body) : DescribeProto(body)));
                 }
             }
             catch (EndOfStreamException)

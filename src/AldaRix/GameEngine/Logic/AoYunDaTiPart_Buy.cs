@@ -1,5 +1,3 @@
-using UnityEngine;
-
 namespace AldaRix.GameEngine.Logic
 {
     public class AoYunDaTiPart_Buy : UIPart

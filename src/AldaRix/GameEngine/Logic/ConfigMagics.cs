@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Xml.Linq;
 using AldaRix.GameEngine.Data;
-using Server.Data;
 
 namespace AldaRix.GameEngine.Logic
 {

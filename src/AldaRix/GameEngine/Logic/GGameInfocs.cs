@@ -1,5 +1,4 @@
 using UnityEngine;
-using Server.Tools;
 
 namespace AldaRix.GameEngine.Logic
 {

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using AldaRix.GameEngine.Sprite;
 
@@ -42,7 +41,7 @@ namespace AldaRix.GameEngine.Logic
 
         public static implicit operator GameObject(GameSceneObject obj)
         {
-            return (object)obj == null ? null : obj.gameObject;
+            return obj is null ? null : obj.gameObject;
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Xml.Linq;
 using AldaRix.GameEngine.Logic.Config;
 using Server.Data;
 

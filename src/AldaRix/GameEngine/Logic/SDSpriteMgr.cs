@@ -1,4 +1,3 @@
-using AldaRix.Drawing;
 using Server.Data;
 
 namespace AldaRix.GameEngine.Logic

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Server.Data;
@@ -107,7 +106,7 @@ namespace AldaRix.GameEngine.Logic
         /// </summary>
         public static List<GoodsData> FindWuQi(int categoriy, int actionType, int handType)
         {
-            List<GoodsData> list = new List<GoodsData>();
+            List<GoodsData> takenOff = new List<GoodsData>();
             List<GoodsData> oneHanded = new List<GoodsData>();
             for (int c = 11; c <= 21; c++)
             {
@@ -115,7 +114,7 @@ namespace AldaRix.GameEngine.Logic
                 {
                     if (2 == handType || 2 == ConfigGoods.GetGoodsXmlNodeByID(gd.GoodsID).HandType)
                     {
-                        list.Add(gd);
+                        takenOff.Add(gd);
                     }
                     else
                     {
@@ -128,9 +127,9 @@ namespace AldaRix.GameEngine.Logic
             if (oneHanded.Count > 0 && !dualD)
             {
                 GoodsData same = oneHanded.Find(gd => Global.GetCategoriyByGoodsID(gd.GoodsID) == categoriy);
-                list.Add(null != same ? same : oneHanded[0]);
+                takenOff.Add(null != same ? same : oneHanded[0]);
             }
-            return list;
+            return takenOff;
         }
 
         /// <summary>The first equip position not taken by worn goods of the slot family (weapons 11-21 share one, rings 9 and 10 another).</summary>

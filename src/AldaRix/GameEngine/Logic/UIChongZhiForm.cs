@@ -1,5 +1,3 @@
-using UnityEngine;
-
 namespace AldaRix.GameEngine.Logic
 {
     /// <summary>

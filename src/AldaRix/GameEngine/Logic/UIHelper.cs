@@ -1,6 +1,5 @@
 using AldaRix.GameEngine.Data;
 using Server.Data;
-using Server.Tools;
 
 namespace AldaRix.GameEngine.Logic
 {

@@ -6,9 +6,7 @@ using ProtoBuf;
 using UnityEngine;
 using AldaRix.Drawing;
 using AldaRix.GameEngine.Logic;
-using AldaRix.GameFramework.Logic;
 using Server.Data;
-using Server.Tools;
 
 namespace AldaRix.GameEngine.Network
 {
@@ -103,7 +101,7 @@ namespace AldaRix.GameEngine.Network
 
         public void TimeSynchronizationByClient()
         {
-            SendFields(GameCmds.TimeSynchronizationByClient, DateTime.Now.Ticks / 10000L);
+            SendFields(GameCmds.TimeSynchronizationByClient, DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond);
         }
 
         public void SpriteEnterFuBen(int fuBenID)

@@ -1,5 +1,4 @@
 using AldaRix.Drawing;
-using AldaRix.GameEngine.Data;
 using AldaRix.GameEngine.Interface;
 using AldaRix.GameEngine.Logic;
 using Control;

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using AldaRix.GameEngine.Logic;
 
 namespace AldaRix.GameEngine.Logic.Config
 {
